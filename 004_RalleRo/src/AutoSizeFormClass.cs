@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace RalleRo
+{
+	public class AutoSizeFormClass
+	{
+		public struct controlRect
+		{
+			public int Left;
+
+			public int Top;
+
+			public int Width;
+
+			public int Height;
+		}
+
+		public List<controlRect> oldCtrl = new List<controlRect>();
+
+		private int ctrlNo;
+
+		/// <summary>
+		/// Slot 0 holds the form's own rectangle; children follow in depth-first order, which
+		/// ResizeChildren must walk identically.
+		/// </summary>
+		public void controllInitializeSize(Control mForm)
+		{
+			controlRect item = new controlRect
+			{
+				Left = mForm.Left,
+				Top = mForm.Top,
+				Width = mForm.Width,
+				Height = mForm.Height
+			};
+			oldCtrl.Add(item);
+			AddChildRects(mForm);
+		}
+
+		private void AddChildRects(Control container)
+		{
+			foreach (Control control in container.Controls)
+			{
+				controlRect item = new controlRect
+				{
+					Left = control.Left,
+					Top = control.Top,
+					Width = control.Width,
+					Height = control.Height
+				};
+				oldCtrl.Add(item);
+				if (control.Controls.Count > 0)
+				{
+					AddChildRects(control);
+				}
+			}
+		}
+
+		public void controlAutoSize(Control mForm)
+		{
+			// Only the first call records sizes, using the preferred size as the base; later calls
+			// reuse those entries.
+			if (ctrlNo == 0)
+			{
+				controlRect item = new controlRect
+				{
+					Left = 0,
+					Top = 0,
+					Width = mForm.PreferredSize.Width,
+					Height = mForm.PreferredSize.Height
+				};
+				oldCtrl.Add(item);
+				AddChildRects(mForm);
+			}
+			// Example: width 800 against a stored 400 gives a factor of 2.
+			float newx = (float)mForm.Width / (float)oldCtrl[0].Width;
+			float newy = (float)mForm.Height / (float)oldCtrl[0].Height;
+			// Resets to slot 1 so each pass reads the same depth-first sequence; adding or
+			// removing controls afterwards misaligns the entries.
+			ctrlNo = 1;
+			ResizeChildren(mForm, newx, newy);
+		}
+
+		private void ResizeChildren(Control container, float scaleX, float scaleY)
+		{
+			foreach (Control control in container.Controls)
+			{
+				int left = oldCtrl[ctrlNo].Left;
+				int top = oldCtrl[ctrlNo].Top;
+				int width = oldCtrl[ctrlNo].Width;
+				int height = oldCtrl[ctrlNo].Height;
+				control.Left = (int)((float)left * scaleX);
+				control.Top = (int)((float)top * scaleY);
+				control.Width = (int)((float)width * scaleX);
+				control.Height = (int)((float)height * scaleY);
+				ctrlNo++;
+				if (control.Controls.Count > 0)
+				{
+					ResizeChildren(control, scaleX, scaleY);
+				}
+				if (container is DataGridView)
+				{
+					DataGridView dataGridView = container as DataGridView;
+					Cursor.Current = Cursors.WaitCursor;
+					int num = 0;
+					if (num < container.Size.Width)
+					{
+						dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+					}
+					Cursor.Current = Cursors.Default;
+				}
+			}
+		}
+	}
+}
