@@ -1,0 +1,7 @@
+using Xunit;
+
+public class Part002Tests
+{
+    [Fact]
+    public void Placeholder() { Assert.True(true); }
+}
