@@ -159,7 +159,7 @@ namespace ConfigControl
             this.labelConn.ForeColor = System.Drawing.Color.Red;
             this.labelConn.Location = new System.Drawing.Point(-7, 186);
             this.labelConn.Name = "labelConn";
-            this.labelConn.Size = new System.Drawing.Size(40, 35);
+            this.labelConn.Size = new System.Drawing.Size(40, 45);
             this.labelConn.TabIndex = 74;
             this.labelConn.Text = "●";
             this.labelConn.MouseEnter += new System.EventHandler(this.labelConn_MouseEnter);

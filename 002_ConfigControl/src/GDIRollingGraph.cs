@@ -18,7 +18,7 @@ namespace ConfigControl
         int WTop = 20;
         int WLeft = 20;
         /// <summary>
-        /// These are set from the control size in the Paint handler. Until the first paint they are
+        /// These are set from the control size at Load and in the Paint handler. Until then they are
         /// zero, so the frame size is negative.
         /// </summary>
         int PWidth { get; set; }
@@ -448,16 +448,21 @@ namespace ConfigControl
 
 
         /// <summary>
-        /// Draws the empty frame, then loads the sample data, whose setter draws it.
+        /// Draws the empty frame, then loads the sample data, whose setter draws it, unless the
+        /// caller has given data already. Takes the size too: under Mono the docked panel covers
+        /// the control, whose own Paint then never comes.
         /// </summary>
         private void GDIRollingGraph_Load(object sender, EventArgs e)
         {
+            PWidth = this.Width;
+            PHeight = this.Height;
             Graphics g;
             Pen pen_W = new Pen(Color.Black, 1);
             Brush bursh1 = new SolidBrush(Color.White);
             g = ParentPanel.CreateGraphics();
             g.DrawRectangle(pen_W, new Rectangle(WLeft, WTop, WWidth, WHeight));
-            getData();
+            if (_DefectDataList == null)
+                getData();
         }
         /// <summary>
         /// The size must be captured before drawing, because the frame depends on it.

@@ -25,6 +25,7 @@ namespace ConfigControl
             this.ParentPanel.Name = "ParentPanel";
             this.ParentPanel.Size = new System.Drawing.Size(700, 100);
             this.ParentPanel.TabIndex = 0;
+            this.ParentPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.GDIRollingNew_Paint);
             // 
             // GDIRollingNew
             // 
