@@ -299,7 +299,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 						{
 							if (g.MeasureString(s.Substring(0,i)+endString,f).Width<width)
 							{
-								return s.Substring(0,i+1)+endString;
+								return s.Substring(0,i)+endString;
 							}
 						}
 					}
@@ -341,7 +341,9 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 				{					
 					while (currentAcc<s.Length)
 					{						
-						strList.Add(TruncateSingleString(s.Substring(currentAcc),"",f,g,width));
+						string line = TruncateSingleString(s.Substring(currentAcc),"",f,g,width);
+						// Where not even one character fits, the rest stays whole as the last row.
+						strList.Add(line.Length == 0 ? s.Substring(currentAcc) : line);
 						currentAcc = currentAcc + strList[arrIdx].ToString().Length;
 						arrIdx++;						
 					}

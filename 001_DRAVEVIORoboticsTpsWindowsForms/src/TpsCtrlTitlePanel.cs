@@ -136,7 +136,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
           }
 
           // Update title text to compensate for icon
-          Text = UpdateText(_completeTitle);
+          base.Text = UpdateText(_completeTitle);
           Invalidate();
         }
       }

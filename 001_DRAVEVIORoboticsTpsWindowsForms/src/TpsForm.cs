@@ -167,6 +167,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
     {
       _pnlTitle = new TpsCtrlTitlePanel();
       _cmdBar = new CommandBar();
+      _cmdBar.Menu.MenuItems.Change += new EventHandler(MenuItems_Change);
       _pnlTitle.Text = "Title";
       _pnlTitle.Bounds  = new Rectangle(0,0,639,24 + 1);
       _pnlTitle.Parent = this;
