@@ -14,6 +14,8 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using RalleRo.Core.Bussiness;
 
+namespace RalleRo
+{
 public sealed partial class DefectEntryForm : BaseForm
 {
     /// <summary>
@@ -615,4 +617,5 @@ public sealed partial class DefectEntryForm : BaseForm
             log.Info("绑定.缎面总长度." + ex);
         }
     }
+}
 }

@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
+namespace RalleRo
+{
 public sealed partial class DefectEntryForm : BaseForm
 {
     /// <summary>
@@ -1540,10 +1542,6 @@ public sealed partial class DefectEntryForm : BaseForm
         this.defectColumn7.ReadOnly = true;
         this.defectColumn7.Visible = false;
         // 
-        // defectBindingSource
-        // 
-        this.defectBindingSource.Sort = ResourceStringProvider.xr(-170719728);
-        // 
         // outputLabel
         // 
         this.outputLabel.AutoSize = true;
@@ -1643,4 +1641,143 @@ public sealed partial class DefectEntryForm : BaseForm
         this.ResumeLayout(false);
 
     }
+
+    private System.ComponentModel.IContainer components = null;
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    private System.Windows.Forms.Panel mainPanel;
+    private System.Windows.Forms.Panel bottomLinePanel;
+    private System.Windows.Forms.Panel headerPanel;
+    private System.Windows.Forms.Label titleLabel;
+    private System.Windows.Forms.Panel logoPanel;
+    private System.Windows.Forms.Panel topPanel;
+    private System.Windows.Forms.Panel currentRollPanel;
+    private System.Windows.Forms.TextBox currentRollBox;
+    private System.Windows.Forms.Label currentRollLabel;
+    private System.Windows.Forms.Panel totalCountPanel;
+    private System.Windows.Forms.TextBox totalCountBox;
+    private System.Windows.Forms.Label totalCountLabel;
+    private System.Windows.Forms.Panel summaryGridPanel;
+    private System.Windows.Forms.DataGridView summaryGrid;
+    private System.Windows.Forms.DataGridViewTextBoxColumn summaryNameColumn;
+    private System.Windows.Forms.DataGridViewTextBoxColumn summaryValueColumn;
+    private System.Windows.Forms.BindingSource summaryBindingSource;
+    private System.Windows.Forms.Panel spacerPanel;
+    private System.Windows.Forms.Panel totalDefectPanel;
+    private System.Windows.Forms.TextBox totalDefectBox;
+    private System.Windows.Forms.Label totalDefectLabel;
+    private System.Windows.Forms.Panel gradePanel;
+    private System.Windows.Forms.Label gradeLabel;
+    private System.Windows.Forms.Label gradeTitleLabel;
+    private System.Windows.Forms.Panel secondRowPanel;
+    private System.Windows.Forms.TextBox labelTwoBox;
+    private System.Windows.Forms.TextBox labelOneBox;
+    private System.Windows.Forms.TextBox labelThreeBox;
+    private System.Windows.Forms.TextBox secondRowTitleBox;
+    private System.Windows.Forms.TextBox firstLengthBox;
+    private System.Windows.Forms.TextBox rollNoBox;
+    private System.Windows.Forms.TextBox pieceCountBox;
+    private System.Windows.Forms.Panel firstRowPanel;
+    private System.Windows.Forms.TextBox firstRowTitleBox;
+    private System.Windows.Forms.TextBox totalWeightBox;
+    private System.Windows.Forms.TextBox labelFourBox;
+    private System.Windows.Forms.TextBox totalLengthBox;
+    private System.Windows.Forms.TextBox resultBox;
+    private System.Windows.Forms.TextBox resultBackgroundBox;
+    private System.Windows.Forms.TextBox labelFiveBox;
+    private System.Windows.Forms.Panel detailPanel;
+    private System.Windows.Forms.Label printTemplateLabel;
+    private System.Windows.Forms.Label printTemplateTitleLabel;
+    private System.Windows.Forms.TextBox extraBox;
+    private System.Windows.Forms.Label extraLabel;
+    private System.Windows.Forms.TextBox machineNoBox;
+    private System.Windows.Forms.Label machineNoLabel;
+    private System.Windows.Forms.TextBox batchTextBox;
+    private System.Windows.Forms.Label batchLabel;
+    private System.Windows.Forms.TextBox styleNoBox;
+    private System.Windows.Forms.Label styleNoLabel;
+    private System.Windows.Forms.TextBox unitBox;
+    private System.Windows.Forms.TextBox curlyLengthBox;
+    private System.Windows.Forms.Label curlyLengthLabel;
+    private System.Windows.Forms.TextBox specificationsBox;
+    private System.Windows.Forms.TextBox noteBox;
+    private System.Windows.Forms.TextBox contentsBox;
+    private System.Windows.Forms.TextBox widthBox;
+    private System.Windows.Forms.TextBox weightBox;
+    private System.Windows.Forms.TextBox productNumberBox;
+    private System.Windows.Forms.TextBox productNameBox;
+    private System.Windows.Forms.TextBox customerNameBox;
+    private System.Windows.Forms.Label customerLabel;
+    private System.Windows.Forms.TextBox weightUnitBox;
+    private System.Windows.Forms.Label contentsLabel;
+    private System.Windows.Forms.TextBox widthUnitBox;
+    private System.Windows.Forms.Label productNameLabel;
+    private System.Windows.Forms.TextBox rollingDefectNoBox;
+    private System.Windows.Forms.TextBox colorBox;
+    private System.Windows.Forms.Label rollingDefectNoLabel;
+    private System.Windows.Forms.Label specificationsLabel;
+    private System.Windows.Forms.Label noteLabel;
+    private System.Windows.Forms.Label productNumberLabel;
+    private System.Windows.Forms.Label colorLabel;
+    private System.Windows.Forms.TextBox orderNumBox;
+    private System.Windows.Forms.Label widthLabel;
+    private System.Windows.Forms.Label orderNumLabel;
+    private System.Windows.Forms.Label weightLabel;
+    private System.Windows.Forms.Label hintLabel;
+    private System.Windows.Forms.Panel footerPanel;
+    private System.Windows.Forms.Label statusDetailLabel;
+    private System.Windows.Forms.Label statusMessageLabel;
+    private System.Windows.Forms.Label statusIconLabel;
+    private System.Windows.Forms.Label statusTitleLabel;
+    private System.Windows.Forms.Label errorLabel;
+    private System.Windows.Forms.Label companyNameEnLabel;
+    private System.Windows.Forms.Label companyNameCnLabel;
+    private System.Windows.Forms.Label infoLabel;
+    private System.Windows.Forms.Label windingVendorLabel;
+    private System.Windows.Forms.Label windingVendorTitleLabel;
+    private System.Windows.Forms.Label lengthMeasurerVendorLabel;
+    private System.Windows.Forms.Label windingModelLabel;
+    private System.Windows.Forms.Label lengthMeasurerVendorTitleLabel;
+    private System.Windows.Forms.Label windingModelTitleLabel;
+    private System.Windows.Forms.Label lengthMeasurerModelLabel;
+    private System.Windows.Forms.Label windingNoLabel;
+    private System.Windows.Forms.Label lengthMeasurerModelTitleLabel;
+    private System.Windows.Forms.Label windingNoTitleLabel;
+    private System.Windows.Forms.Panel gridPanel;
+    private System.Windows.Forms.Panel historyPanel;
+    private System.Windows.Forms.TextBox summaryBox;
+    private System.Windows.Forms.Label historyTitleLabel;
+    private System.Windows.Forms.DataGridView historyGrid;
+    private System.Windows.Forms.DataGridViewTextBoxColumn historyColumn1;
+    private System.Windows.Forms.DataGridViewTextBoxColumn historyColumn2;
+    private System.Windows.Forms.DataGridViewTextBoxColumn historyColumn3;
+    private System.Windows.Forms.DataGridViewTextBoxColumn historyColumn4;
+    private System.Windows.Forms.DataGridViewTextBoxColumn historyColumn5;
+    private System.Windows.Forms.DataGridView defectGrid;
+    private System.Windows.Forms.DataGridViewTextBoxColumn defectColumn1;
+    private System.Windows.Forms.DataGridViewTextBoxColumn defectColumn2;
+    private System.Windows.Forms.DataGridViewTextBoxColumn defectColumn3;
+    private System.Windows.Forms.DataGridViewTextBoxColumn defectColumn4;
+    private System.Windows.Forms.DataGridViewTextBoxColumn defectColumn5;
+    private System.Windows.Forms.DataGridViewTextBoxColumn defectColumn6;
+    private System.Windows.Forms.DataGridViewTextBoxColumn defectColumn7;
+    private System.Windows.Forms.BindingSource defectBindingSource;
+    private System.Windows.Forms.Label outputLabel;
+    private System.Windows.Forms.ToolStripStatusLabel firstStatusLabel;
+    private System.Windows.Forms.ToolStripStatusLabel secondStatusLabel;
+    private System.Windows.Forms.ToolStripStatusLabel thirdStatusLabel;
+    private System.Windows.Forms.Timer idleTimer;
+    private System.Drawing.Printing.PrintDocument printDocument;
+    private System.Windows.Forms.Timer refreshTimer;
+    private System.Windows.Forms.Timer minuteTimer;
+    private System.Windows.Forms.Timer retryTimer;
+}
 }

@@ -6,6 +6,8 @@ using RalleRo;
 using RalleRo.Config;
 using RalleRo.Core;
 
+namespace RalleRo
+{
 public sealed partial class DefectEntryForm : BaseForm
 {
     public void ProcessDefects()
@@ -120,4 +122,5 @@ public sealed partial class DefectEntryForm : BaseForm
         {
         }
     }
+}
 }

@@ -15,7 +15,15 @@ namespace RalleRo{
     [System.ComponentModel.Description("返工检验打卷")]
     ReworkRolling = 3,
     [System.ComponentModel.Description("返工标签打印")]
-    ReworkLabelPrint = 4
+    ReworkLabelPrint = 4,
+    [System.ComponentModel.Description("空闲")]
+    Idle = 5,
+    [System.ComponentModel.Description("打卷中")]
+    Rolling = 6,
+    [System.ComponentModel.Description("连续生产空闲")]
+    ContinuousIdle = 7,
+    [System.ComponentModel.Description("连续生产打卷中")]
+    ContinuousRolling = 8
 
   }
 }

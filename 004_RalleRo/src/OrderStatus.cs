@@ -12,7 +12,15 @@ namespace RalleRo{
     [System.ComponentModel.Description("返工列表")]
     OrderProductRework,
     [System.ComponentModel.Description("重新打印")]
-    OrderProductReprint
+    OrderProductReprint,
+    [System.ComponentModel.Description("预装入")]
+    PreAssemblyIn,
+    [System.ComponentModel.Description("连续生产")]
+    Continuous,
+    [System.ComponentModel.Description("已完成")]
+    Completed,
+    [System.ComponentModel.Description("暂停")]
+    Suspended
 
   }
 

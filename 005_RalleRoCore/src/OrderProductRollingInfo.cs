@@ -13,6 +13,11 @@ namespace RalleRo.Core
         public string RollingDefectNo { get; set; }
 
         /// <summary>
+        /// 点检卷号（同 RollingDefectNo）
+        /// </summary>
+        public string RollingDefectNO { get { return RollingDefectNo; } set { RollingDefectNo = value; } }
+
+        /// <summary>
         /// 订单产品列表ID
         /// </summary>
         public int OrderProductID { get; set; }
@@ -209,6 +214,11 @@ namespace RalleRo.Core
         public string WorkShop { get; set; }
 
         /// <summary>
+        /// 生产车间（同 WorkShop）
+        /// </summary>
+        public string Workshop { get { return WorkShop; } set { WorkShop = value; } }
+
+        /// <summary>
         /// 是否精分 对应数据存储IsSh
         /// </summary>
         public string IsSh { get; set; }
@@ -221,5 +231,30 @@ namespace RalleRo.Core
         /// 扎卷系统中剪切时断点位置
         /// </summary>
         public string LossLength { get; set; }
+
+        /// <summary>
+        /// 工序类型 1、2、3
+        /// </summary>
+        public int CheckType { get; set; }
+
+        /// <summary>
+        /// 送米数
+        /// </summary>
+        public string GiveMeter { get; set; }
+
+        /// <summary>
+        /// 每匹瑕疵密度
+        /// </summary>
+        public string DefectPrecent { get; set; }
+
+        /// <summary>
+        /// 来货重量单位
+        /// </summary>
+        public string InWeightUnit { get; set; }
+
+        /// <summary>
+        /// 购买长度
+        /// </summary>
+        public decimal BuyMLength { get; set; }
     }
 }

@@ -154,6 +154,11 @@ namespace RalleRo.Core
         public string StyleNo { get; set; }
 
         /// <summary>
+        /// 缸号
+        /// </summary>
+        public string LotNo { get; set; }
+
+        /// <summary>
         /// 生产排产表
         /// </summary>
         public IList<OrderProductsScheduleInfo> OrderProductsScheduleList { get; set; }

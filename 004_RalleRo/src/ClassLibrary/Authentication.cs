@@ -44,9 +44,7 @@ namespace RalleRo.ClassLibrary
             string Ticket = string.Empty;
             try
             {
-                // The parts are joined as plain text, so Server must end with a slash: ".../api/"
-                // gives ".../api/Base/Token".
-                string Authorization = string.Format("{0}Base/Token", XmlInitConfig.Server);
+                string Authorization = string.Format("http://{0}/AlbeTro/Api/Base/Token", XmlInitConfig.Server);
                 // Without a positive company id no request is made and the result is empty.
                 if (XmlInitConfig.CompanyNameID > 0)
                 {

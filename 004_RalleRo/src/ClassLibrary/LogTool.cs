@@ -82,7 +82,7 @@ namespace RalleRo.ClassLibrary
             try
             {
                 TcpClient c = new TcpClient();
-                c.Connect("114.114.114.114", 80);
+                c.Connect(XmlInitConfig.NetworkAddress.Split(';')[0], 80);
                 String localIP = ((IPEndPoint)c.Client.LocalEndPoint).Address.ToString();
                 c.Close();
                 return localIP;

@@ -16,7 +16,7 @@ namespace RalleRo.ClassLibrary
         private static ILog logger = log4net.LogManager.GetLogger("SysLog");//这里的参数name需要和配置文件中保持一致
 
         private static bool NetConnStatus = true;
-        private static string NetworkAddress = "114.114.114.114;223.5.5.5";
+        private static string NetworkAddress { get { return XmlInitConfig.NetworkAddress; } }
         private static bool ApiConnStatus = false;
         /// <summary>
         /// 检查客户端API连接状态

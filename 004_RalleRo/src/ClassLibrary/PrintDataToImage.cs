@@ -104,9 +104,9 @@ namespace RalleRo.ClassLibrary
             {
                 PrintTemPlate += @".docx";
             }
-            // This path does not depend on PrintTemPlate; the suffix appended above only alters
-            // the property.
-            string path = BasePath + @"print002001.docx";
+            // Fills the defect table of the label that Export wrote; without it, the defect list
+            // template print002001.docx. The suffix appended above only alters the property.
+            string path = BasePath + @"\" + RollingDefectNo + @".docx";
             try
             {
                 if (!File.Exists(path))
@@ -115,7 +115,7 @@ namespace RalleRo.ClassLibrary
                 }
                 if (File.Exists(path))
                 {
-                    using (FileStream file = File.OpenRead(path))
+                    using (Stream file = new MemoryStream(File.ReadAllBytes(path)))
                     {
                         XWPFDocument able = new XWPFDocument(file);
 
@@ -172,8 +172,7 @@ namespace RalleRo.ClassLibrary
                             }
                         }
 
-                        // The file is named after RollingDefectNo, so ListExport and Export write
-                        // the same .docx path and whichever runs later overwrites the other.
+                        // Saved over the label that Export wrote, now with its defect table.
                         saveFilePath = BasePath + @"\" + RollingDefectNo + @".docx";
                         using (var fs = new FileStream(saveFilePath, FileMode.Create))
                         {
@@ -513,8 +512,8 @@ namespace RalleRo.ClassLibrary
             string imagePath = string.Empty;
             try
             {
-                // The returned path is always the one from Export; the list export writes the same
-                // file name and its result is dropped.
+                // The returned path is the one from Export; the list export fills the defect table
+                // of that same file.
                 imagePath = this.Export();
                 if (PrintDataList != null && ApplicationUtils.IsPrintDefect && PrintDataList.Count > 0)
                 {
@@ -547,12 +546,12 @@ namespace RalleRo.ClassLibrary
             {
                 string path = wordpath;
 
-                Document doc = new Document();
+                Spire.Doc.Document doc = new Spire.Doc.Document();
 
                 doc.LoadFromFile(path);
 
                 // Only page 0 is rendered; later pages of the document are not converted.
-                doc.SaveToImages(0, ImageType.Bitmap).Save(newPath, System.Drawing.Imaging.ImageFormat.Png);
+                doc.SaveToImages(0, ImageType.Bitmap).Save(newPath.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
             }
             catch (Exception ex)
             {

@@ -419,7 +419,7 @@ namespace RalleRo.ClassLibrary
 
                 // Failures only set code -1 and msg and return an empty path; no exception leaves
                 // this method.
-                bp.Save(img, System.Drawing.Imaging.ImageFormat.Png);
+                bp.Save(img.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
             }
             catch (Exception ex)
             {
@@ -463,7 +463,7 @@ namespace RalleRo.ClassLibrary
                 var bitmap = writer.Write(code);
 
                 img = dir + @"\" + code + ".png";
-                bitmap.Save(img, System.Drawing.Imaging.ImageFormat.Png);
+                bitmap.Save(img.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
             }
             catch (Exception ex)
             {
@@ -521,7 +521,7 @@ namespace RalleRo.ClassLibrary
                 Image img = doc.SaveToImages(0, Spire.Doc.Documents.ImageType.Metafile);
 
                 //将Word页面图像数据保存为PNG格式图片
-                img.Save(jpngPath, System.Drawing.Imaging.ImageFormat.Png);
+                img.Save(jpngPath.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
 
                 pb.Image = img;
 
@@ -531,13 +531,13 @@ namespace RalleRo.ClassLibrary
                 PrintDialog p = new PrintDialog();
                 p.Document = pd;
 
-                int PrintCount = GlobalVars.PrintCount;
+                int PrintCount = CommonConfig.PrintCount;
 
                 string PrinterName = string.Empty;
 
                 try
                 {
-                    PrinterName = RalleRo.Config.XmlInitConfig.PrinterName;
+                    PrinterName = RalleRo.Config.CommonConfig.LabelPrinter;
                     int PrinterQsFromPage = Convert.ToInt32(1);
                     int PrinterQsToPage = Convert.ToInt32(1);
 

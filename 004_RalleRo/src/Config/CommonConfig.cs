@@ -226,9 +226,7 @@ namespace RalleRo.Config
                 // ReadNode with a non-empty value overwrites varValue in the file; an empty value
                 // writes nothing and only reads.
                 xmlHelper.ReadNode("IsGiveMeter", value.ToString());
-                // This updates the shared cache only, while the getter returns _IsGiveMeter, which
-                // is not changed here.
-                DictionaryAdd("IsGiveMeter", value.ToString());
+                _IsGiveMeter = value.ToString();
             }
         }
 
@@ -877,9 +875,8 @@ namespace RalleRo.Config
         {
             get
             {
-                // The default "GDIRolling" contains no '-', so it yields a one-element array; a
-                // value such as "1-100" yields "1" and "100".
-                return DictionaryOrGetInstance("GDIRolling", "GDIRolling", "显示疵点位置关系类型").Split('-');
+                // A value such as "1-100" yields "1" and "100"; "0" yields one element.
+                return DictionaryOrGetInstance("GDIRolling", "1-100", "显示疵点位置关系类型").Split('-');
             }
         }
     }

@@ -54,5 +54,13 @@ namespace RalleRo.Core.Bussiness
         {
             return iorderproductrollingdefectdao.GetOrderProductRollingDefectByDefectNo(defectNo);
         }
+
+        /// <summary>
+        /// 标签用的瑕疵列表（位置、瑕疵、扣分）
+        /// </summary>
+        public System.Collections.Generic.IList<OrderProductRollingDefectInfo> GetOrderProductRollingDefectSimplify(string defectNo)
+        {
+            return GetOrderProductRollingDefectByDefectNo(defectNo);
+        }
     }
 }

@@ -151,7 +151,7 @@ namespace RalleRo.ClassLibrary.ComUtils
                     if (serialPort.IsOpen)
                     {
                         //初始化
-                        serialPort.Write(iniCommand);
+                        SendCommand();
                         LogTool.WriteSysLog("Rs485Com 设置清零");
                     }
                     else
@@ -251,9 +251,9 @@ namespace RalleRo.ClassLibrary.ComUtils
                         string a = string.Empty;
                         foreach (byte item in data)
                         {
-                            // Each byte becomes two hex digits plus a space, so n bytes give 3n
-                            // characters: {0x02, 0xFF} gives "02 FF ".
-                            string str = String.Format("{0:X2} ", item);
+                            // Each byte becomes two hex digits, so n bytes give 2n characters:
+                            // {0x02, 0xFF} gives "02FF".
+                            string str = String.Format("{0:X2}", item);
                             a = a + str;
                         }
 
@@ -268,13 +268,13 @@ namespace RalleRo.ClassLibrary.ComUtils
 
                         if (rd.Length == 24)
                         {
-                            if (rd.StartsWith("02 FF"))
+                            if (rd.StartsWith("02FF"))
                             {
-                                String position = a.Substring(8, 2);
+                                String position = rd.Substring(8, 2);
                                 String unit = position.StartsWith("80") ? "AA" : (position.StartsWith("81") ? "BB" : "AA");
                                 //测量距离
                                 int length = position.EndsWith("FF") ? 100 : 10;
-                                rd = System.Convert.ToString(System.Convert.ToDouble(Int32.Parse(a.Substring(10, 6), System.Globalization.NumberStyles.AllowHexSpecifier)) / System.Convert.ToDouble(length)) + unit + "1G";
+                                rd = System.Convert.ToString(System.Convert.ToDouble(Int32.Parse(rd.Substring(10, 6), System.Globalization.NumberStyles.AllowHexSpecifier)) / System.Convert.ToDouble(length)) + unit + "1G";
 
                                 Meter = rd;
 
@@ -710,7 +710,7 @@ namespace RalleRo.ClassLibrary.ComUtils
                     if (serialPort.IsOpen)
                     {
                         //初始化
-                        serialPort.Write(iniCommand);
+                        SendCommand();
                         LogTool.WriteSysLog("SundearCom 设置清零");
                     }
                     else
@@ -799,10 +799,10 @@ namespace RalleRo.ClassLibrary.ComUtils
                         // Decoded with the system ANSI code page, so how non-ASCII bytes decode
                         // depends on the machine's locale.
                         string b = System.Text.Encoding.Default.GetString(buffer);
-                        // Needs at least 8 characters. The seven characters after the first two
+                        // Needs at least 9 characters. The seven characters after the first two
                         // become Meter. A shorter reply keeps the old Meter but still raises the
                         // event.
-                        if (b.Length > 7) this.Meter = b.Substring(2, 7);
+                        if (b.Length > 8) this.Meter = b.Substring(2, 7);
                         System.Console.WriteLine("测量成功{0}=={1}len={2}", b, Meter, b.Length);
                         // No event is raised when no bytes were waiting, unlike the other counter
                         // classes.

@@ -46,11 +46,11 @@ namespace RalleRo.Core.Dao.Imp
             string sql = @"update order_defect_orders set DEFECT_CODE=@DEFECT_CODE,DEFECT_NAME=@DEFECT_NAME,DEFECT_EN_NAME=@DEFECT_EN_NAME,LAST_CHANGED=now(),OPERATION_STATUS=@OPERATION_STATUS 
                         where ID=@ID";
             OleDbParameter[] parameters = {
-													  new OleDbParameter("@ID",info.ID),
- new OleDbParameter("@DEFECT_CODE",info.DefectCode),
+													  new OleDbParameter("@DEFECT_CODE",info.DefectCode),
  new OleDbParameter("@DEFECT_NAME",info.DefectName),
  new OleDbParameter("@DEFECT_EN_NAME",info.DefectEnName),
- new OleDbParameter("@OPERATION_STATUS",info.OperationStatus)
+ new OleDbParameter("@OPERATION_STATUS",info.OperationStatus),
+ new OleDbParameter("@ID",info.ID)
 											};
 
             ExecuteNonQuery(CommandType.Text, sql, parameters);
@@ -131,6 +131,11 @@ namespace RalleRo.Core.Dao.Imp
             model.InsertTime = dr["INSERT_TIME"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["INSERT_TIME"]);
             model.LastChanged = dr["LAST_CHANGED"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["LAST_CHANGED"]);
             model.OperationStatus = dr["OPERATION_STATUS"] == DBNull.Value ? 0 : Convert.ToInt32(dr["OPERATION_STATUS"]);
+            model.DefectAlias = dr["DEFECT_ALIAS"].ToString();
+            model.DefectKeyValue = dr["DEFECT_KEY_VALUE"] == DBNull.Value ? 0 : Convert.ToInt32(dr["DEFECT_KEY_VALUE"]);
+            model.RangeType = dr["RANGE_TYPE"] == DBNull.Value ? 0 : Convert.ToInt32(dr["RANGE_TYPE"]);
+            model.UsingRange = dr["USING_RANGE"] == DBNull.Value ? 0 : Convert.ToInt32(dr["USING_RANGE"]);
+            model.DefaultRange = dr["DEFAULT_RANGE"] == DBNull.Value ? 0 : Convert.ToInt32(dr["DEFAULT_RANGE"]);
             return model;
         }
         /// <summary>

@@ -204,6 +204,20 @@ namespace RalleRo.Core.Dao.Imp
             return info;
         }
 
+        /// <summary>
+        /// 该订单产品该批次是否已有此卷号（仅有效卷）
+        /// </summary>
+        public bool GetIsHaveRollNO(OrderProductRollingInfo info)
+        {
+            string strSql = "select count(*) from order_product_rolling where status=1 and ORDER_PRODUCT_ID=@ORDER_PRODUCT_ID and BATCH_NO=@BATCH_NO and ROLL_NO=@ROLL_NO";
+            OleDbParameter[] parms = new OleDbParameter[]{
+                new OleDbParameter("@ORDER_PRODUCT_ID", info.OrderProductID),
+                new OleDbParameter("@BATCH_NO", info.BatchNo),
+                new OleDbParameter("@ROLL_NO", info.RollNo)
+            };
+            return OleDbHelp.ExecuteScalar(strSql, parms) != "0";
+        }
+
         public OrderProductRollingInfo GetOrderProductRollingByRollProduct(SearchOrderProductRolling search)
         {
             string strSql = "select * from order_product_rolling where 1=1 ";

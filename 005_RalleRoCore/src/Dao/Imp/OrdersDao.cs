@@ -76,13 +76,12 @@ namespace RalleRo.Core.Dao.Imp
                             NEED_MERCHANDISER=@NEED_MERCHANDISER,ORDER_STATUS=@ORDER_STATUS,USER_ID=@USER_ID,
                             PROCUREMENT_TYPE=@PROCUREMENT_TYPE,CUSTOMER_NAME=@CUSTOMER_NAME,LAST_CHANGED=@LAST_CHANGED,STATUS=@STATUS,PRINT_TEMPLATE=@PRINT_TEMPLATE   
                             where ORDER_ID=@ORDER_ID";
-            // Same positional rule as the insert. ORDER_DATE comes from OrderDateStr here, not
-            // OrderDate, so the two properties must agree for an edit to keep the date.
+            // Same positional rule as the insert; ORDER_DATE is written as the short date, as there.
             OleDbParameter[] parameters = {
 													  new OleDbParameter("@INQUIRY_ID",info.InquiryID),
  new OleDbParameter("@ORDER_NUMBER",info.OrderNumber),
  new OleDbParameter("@CUSTOMER_ID",info.CustomerID),
-  new OleDbParameter("@ORDER_DATE",info.OrderDateStr),
+  new OleDbParameter("@ORDER_DATE",info.OrderDate.ToShortDateString()),
  new OleDbParameter("@CONTRACT_DATE",info.ContractDate),
  new OleDbParameter("@CONTRACT_DELIVERY_DATE",info.ContractDeliveryDate),
  new OleDbParameter("@CONSIGNEE",info.Consignee),

@@ -45,10 +45,10 @@ namespace RalleRo.Core.Dao.Imp
             string sql = @"update sys_User set USER_NAME=@UserName,USER_PWD=@UserPwd,USER_PWD_SALT=@UserPwdSalt,LAST_CHANGED=now(),USER_CN_NAME=@USER_CN_NAME 
                         where ID=@ID";
             OleDbParameter[] parameters = {
-													  new OleDbParameter("@ID",info.ID),
- new OleDbParameter("@UserName",info.Username),
+													  new OleDbParameter("@UserName",info.Username),
  new OleDbParameter("@UserPwd",info.Userpwd),
- new OleDbParameter("@UserPwdSalt",info.Userpwdsalt),new OleDbParameter("@USER_CN_NAME",info.UserCnName)
+ new OleDbParameter("@UserPwdSalt",info.Userpwdsalt),new OleDbParameter("@USER_CN_NAME",info.UserCnName),
+ new OleDbParameter("@ID",info.ID)
 											};
 
             ExecuteNonQuery(CommandType.Text, sql, parameters);

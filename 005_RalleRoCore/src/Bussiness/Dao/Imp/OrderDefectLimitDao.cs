@@ -43,10 +43,10 @@ namespace RalleRo.Core.Bussiness.Dao.Imp
                             where ID=@ID";
 
             OleDbParameter[] Parms ={
-				new OleDbParameter ("@ID",info.ID),
 				new OleDbParameter ("@STATUS_DESCRIPTION",info.StatusDescription),
 				new OleDbParameter ("@STATUS_VALUE",info.StatusValue),
-				new OleDbParameter ("@ACTION_VALUE",info.ActionValue)
+				new OleDbParameter ("@ACTION_VALUE",info.ActionValue),
+				new OleDbParameter ("@ID",info.ID)
 				};
 
             ExecuteNonQuery(CommandType.Text, sql, Parms);

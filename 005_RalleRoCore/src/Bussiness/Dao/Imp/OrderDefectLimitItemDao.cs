@@ -43,11 +43,11 @@ namespace RalleRo.Core.Bussiness.Dao.Imp
                         where ID=@ID";
 
             OleDbParameter[] Parms ={
-				new OleDbParameter ("@ID",info.ID),
 				new OleDbParameter ("@ORDER_DEFECT_LIMIT_ID",info.OrderDefectLimitID),
 				new OleDbParameter ("@KEY_DESCRIPTION",info.KeyDescription),
 				new OleDbParameter ("@KEY_CODE",info.KeyCode),
-				new OleDbParameter ("@KEY_VALUE",info.KeyValue)
+				new OleDbParameter ("@KEY_VALUE",info.KeyValue),
+				new OleDbParameter ("@ID",info.ID)
 				};
 
             ExecuteNonQuery(CommandType.Text, sql, Parms);

@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using log4net.Config;
+using RalleRo.Config;
+using RalleRo.Core;
+using RalleRo.Core.Bussiness;
+using RalleRo.Core.Search;
+
+namespace RalleRo
+{
+    /// <summary>
+    /// 程序入口：加载配置、日志、用户与瑕疵按键后打开检验界面
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        public static void Main()
+        {
+            Application.EnableVisualStyles();
+            Start();
+            DefectEntryForm form = OpenScreen(null);
+            if (form == null)
+                MessageBox.Show("没有待检验的订单产品");
+            while (form != null)
+            {
+                form.ShowDialog();
+                form = OpenScreen(form);
+            }
+        }
+
+        /// <summary>
+        /// 配置、日志、数据库（缺少时按结构文件新建）、用户、瑕疵按键
+        /// </summary>
+        public static void Start()
+        {
+            CommonConfig.Load();
+            XmlCounterConfig.LoadXmlConfig();
+            XmlInitConfig.Load();
+            XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log4net.config")));
+            GlobalVars.sysUserInfo = new SysUser().GetSysUser(CommonConfig.DefaultUser);
+            GlobalVars.LoadDefect();
+        }
+
+        /// <summary>
+        /// 首次：最新的订单产品；界面在连续生产中关闭后：它留下的 OrderProductId；否则 null（程序结束）
+        /// </summary>
+        public static DefectEntryForm OpenScreen(DefectEntryForm closed)
+        {
+            OrderProductsInfo orderProduct;
+            OrderStatus status;
+            if (closed == null)
+            {
+                orderProduct = new OrderProducts().SearchOrderProducts(new SearchOrderProducts()).FirstOrDefault();
+                status = OrderStatus.OrderProduct;
+            }
+            else if (closed.CurrentStatus == OrderStatus.Continuous && !closed.IsCancelled)
+            {
+                orderProduct = new OrderProducts().GetOrderProducts(closed.OrderProductId);
+                status = OrderStatus.Continuous;
+            }
+            else
+                return null;
+            if (orderProduct == null)
+                return null;
+            return new DefectEntryForm { orderProduct = orderProduct, CurrentStatus = status };
+        }
+    }
+}

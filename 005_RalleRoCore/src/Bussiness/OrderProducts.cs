@@ -1,0 +1,22 @@
+using RalleRo.Core.Dao.Imp;
+
+namespace RalleRo.Core.Bussiness
+{
+    /// <summary>
+    /// Represents a "OrderProducts" object.
+    /// </summary>
+    public class OrderProducts
+    {
+        OrderProductsDao iorderproductsdao = new OrderProductsDao();//订单产品对象
+
+        public int CreateOrderProducts(OrderProductsInfo info)
+        {
+            return iorderproductsdao.CreateOrderProducts(info);
+        }
+
+        public OrderProductsInfo GetOrderProducts(int OrderProductID)
+        {
+            return iorderproductsdao.GetOrderProducts(OrderProductID);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace RalleRo.Core.Search
+{
+    /// <summary>
+    /// 卷瑕疵查询条件
+    /// </summary>
+    public class SearchOrderProductRollingDefect
+    {
+        /// <summary>
+        /// 点检卷号
+        /// </summary>
+        public string RoolingDefectNo { get; set; }
+    }
+}
