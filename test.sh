@@ -5,9 +5,11 @@ set -o pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build RalleRo.sln -c Release -nologo -v q || exit 1
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+# the runner runs from the test output, so that Application.StartupPath is the folder holding the shipped files
+bin=tests/RalleRo.Tests/bin/Release
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.* "$bin"/
 out=$(mktemp)
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/RalleRo.Tests/bin/Release/RalleRo.Tests.dll -noshadow -parallel none | tee "$out"
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$bin/xunit.console.exe" "$bin/RalleRo.Tests.dll" -noshadow -parallel none | tee "$out"
 rc=$?
 line=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+' "$out" | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')

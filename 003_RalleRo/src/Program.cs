@@ -1,12 +1,10 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using log4net.Config;
 using RalleRo.Config;
 using RalleRo.Core;
 using RalleRo.Core.Bussiness;
-using RalleRo.Core.Search;
 
 namespace RalleRo
 {
@@ -52,7 +50,7 @@ namespace RalleRo
             OrderStatus status;
             if (closed == null)
             {
-                orderProduct = new OrderProducts().SearchOrderProducts(new SearchOrderProducts()).FirstOrDefault();
+                orderProduct = new OrderProducts().GetLatestPendingOrderProducts();
                 status = OrderStatus.OrderProduct;
             }
             else if (closed.CurrentStatus == OrderStatus.Continuous && !closed.IsCancelled)

@@ -18,5 +18,10 @@ namespace RalleRo.Core.Bussiness
         {
             return iorderproductsdao.GetOrderProducts(OrderProductID);
         }
+
+        public OrderProductsInfo GetLatestPendingOrderProducts()
+        {
+            return iorderproductsdao.GetLatestPendingOrderProducts();
+        }
     }
 }

@@ -22,22 +22,21 @@ namespace RalleRo.Tests.Part004
     {
         public LabelTests()
         {
-            Part004Env.Ready();
             CommonConfig.Load();
             XmlInitConfig.Load();
-            File.Delete(Path.Combine(Part004Env.Base, "RalleRo.mdb"));
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RalleRo.mdb"));
         }
 
         private static OrderProductRollingInfo StoreRoll()
         {
-            new SysUser().CreateSysUser(new SysUserInfo { ID = 1, Username = "001", Userpwd = "pw", Userpwdsalt = "s", UserCnName = "张三" });
+            new SysUser().CreateSysUser(new SysUserInfo { ID = 904, Username = "T04", Userpwd = "pw", Userpwdsalt = "s", UserCnName = "张三" });
             new Orders().CreateOrders(new OrdersInfo { OrderID = 11, OrderNumber = "SO-11", OrderDate = new DateTime(2024, 3, 5), Status = 1, OrderStatus = 1, OrderType = 2, CustomerNameNewStr = "ACME" });
             new OrderProducts().CreateOrderProducts(new OrderProductsInfo { OrderProductID = 7, OrderID = 11, Count = 3, Price = 9.5M, LotNo = "L1", StyleNo = "S1" });
             new OrderProductRollingDao().CreateOrderProductRolling(new OrderProductRollingInfo
             {
                 RollingDefectNo = "000100000042", OrderProductID = 7, OrderNumber = "SO-11", ProductNumber = "P-1", ProductName = "cloth",
                 BatchNo = "B7", RollNo = "03", Color = "red", ExactLength = "50.7", NetLength = "50", LengthUnit = "M", Width = "57.6", WidthUnit = "in",
-                FinishProductsGrade = "A", Status = 1, UserName = "001", OriginalWeight = "?", ExactWeight = "12", WeightUnit = "kg"
+                FinishProductsGrade = "A", Status = 1, UserName = "T04", OriginalWeight = "?", ExactWeight = "12", WeightUnit = "kg"
             });
             var defects = new OrderProductRollingDefect();
             defects.CreateOrderProductRollingDefect(new OrderProductRollingDefectInfo { RollingDefectNO = "000100000042", ID = 1, Defects = "纬破", Position = "12.5", Points = "3", DefectLength = "1" });

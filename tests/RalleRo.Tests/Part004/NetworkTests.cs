@@ -16,7 +16,6 @@ namespace RalleRo.Tests.Part004
     {
         public NetworkTests()
         {
-            Part004Env.Ready();
             XmlInitConfig.Load();
             CommonConfig.Load();
         }
@@ -56,10 +55,10 @@ namespace RalleRo.Tests.Part004
         [Fact]
         public void LogTool_WritesItsLogLocally_WhenTheServerCannotBeReached()
         {
-            log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(Part004Env.Base, "log4net.config")));
+            log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log4net.config")));
             string text = "log-" + Guid.NewGuid().ToString("N");
             LogTool._WriteSysLog(text);
-            using (var log = new FileStream(Path.Combine(Part004Env.Base, "log", "RalleRo.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var log = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log", "RalleRo.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 Assert.Contains(text, new StreamReader(log).ReadToEnd());
         }
 

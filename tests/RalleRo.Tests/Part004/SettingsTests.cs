@@ -14,7 +14,6 @@ namespace RalleRo.Tests.Part004
     {
         public SettingsTests()
         {
-            Part004Env.Ready();
         }
 
         private static string ConfigFile(string name)
@@ -99,7 +98,7 @@ namespace RalleRo.Tests.Part004
         {
             string dir = Path.Combine(Path.GetTempPath(), "ralleroNet" + Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(Part004Env.Base, GlobalVars.AppFolder, MyPathGlobal.FolderInternet), dir + MyPathGlobal.FolderInternet);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, GlobalVars.AppFolder, MyPathGlobal.FolderInternet), dir + MyPathGlobal.FolderInternet);
             try
             {
                 XmlInternetConfig.SetMainExePath(dir);

@@ -37,21 +37,21 @@ namespace RalleRo.Tests.Part005
         public void Users_CreateGetUpdateSearchDelete()
         {
             SysUser users = new SysUser();
-            users.CreateSysUser(new SysUserInfo { ID = 3, Username = "001", Userpwd = "pw", Userpwdsalt = "s", UserCnName = "张三" });
-            Assert.Equal("张三", users.GetSysUser("001").UserCnName);
+            users.CreateSysUser(new SysUserInfo { ID = 903, Username = "901", Userpwd = "pw", Userpwdsalt = "s", UserCnName = "张三" });
+            Assert.Equal("张三", users.GetSysUser("901").UserCnName);
 
             // the update binds its values in placeholder order
-            users.UpdateSysUser(new SysUserInfo { ID = 3, Username = "002", Userpwd = "pw2", Userpwdsalt = "s2", UserCnName = "李四" });
-            Assert.Null(users.GetSysUser("001"));
-            SysUserInfo user = users.GetSysUser("002");
-            Assert.Equal(3, user.ID);
+            users.UpdateSysUser(new SysUserInfo { ID = 903, Username = "902", Userpwd = "pw2", Userpwdsalt = "s2", UserCnName = "李四" });
+            Assert.Null(users.GetSysUser("901"));
+            SysUserInfo user = users.GetSysUser("902");
+            Assert.Equal(903, user.ID);
             Assert.Equal("李四", user.UserCnName);
             Assert.Equal(1, user.Status);
             Assert.True((DateTime.Now - user.InsertTime).TotalMinutes < 1);
 
-            users.DeleteSysUser(3);
-            Assert.Null(users.GetSysUser("002"));
-            Assert.Empty(users.SearchSysUser(new SearchSysUser()));
+            users.DeleteSysUser(903);
+            Assert.Null(users.GetSysUser("902"));
+            Assert.DoesNotContain(users.SearchSysUser(new SearchSysUser()), u => u.ID == 903);
         }
 
         [Fact]
@@ -216,19 +216,20 @@ namespace RalleRo.Tests.Part005
         public void DefectCatalogue_CreateGetUpdateSearchDelete()
         {
             OrderDefectOrders catalogue = new OrderDefectOrders();
-            catalogue.CreateOrderFecetOrders(new OrderDefectOrdersInfo { ID = 5, DefectCode = "D5", DefectName = "破洞", DefectEnName = "hole", OperationStatus = 1 });
-            Assert.Equal("破洞", catalogue.GetOrderFecetOrdersByCode("D5"));
+            int shipped = catalogue.SearchOrderDefectOrders(new SearchOrderDefectOrders()).Count;
+            catalogue.CreateOrderFecetOrders(new OrderDefectOrdersInfo { ID = 905, DefectCode = "X5", DefectName = "破洞", DefectEnName = "hole", OperationStatus = 1 });
+            Assert.Equal("破洞", catalogue.GetOrderFecetOrdersByCode("X5"));
 
-            catalogue.UpdateOrderFecetOrders(new OrderDefectOrdersInfo { ID = 5, DefectCode = "D6", DefectName = "歪纬", DefectEnName = "skew", OperationStatus = 51 });
-            Assert.Null(catalogue.GetOrderFecetOrders("D5"));
-            OrderDefectOrdersInfo defect = catalogue.GetOrderFecetOrders("D6");
+            catalogue.UpdateOrderFecetOrders(new OrderDefectOrdersInfo { ID = 905, DefectCode = "X6", DefectName = "歪纬", DefectEnName = "skew", OperationStatus = 51 });
+            Assert.Null(catalogue.GetOrderFecetOrders("X5"));
+            OrderDefectOrdersInfo defect = catalogue.GetOrderFecetOrders("X6");
             Assert.Equal("skew", defect.DefectEnName);
             Assert.Equal(51, defect.OperationStatus);
-            Assert.Equal("", catalogue.GetOrderFecetOrdersByCode("D5"));
-            Assert.Single(catalogue.SearchOrderDefectOrders(new SearchOrderDefectOrders()));
+            Assert.Equal("", catalogue.GetOrderFecetOrdersByCode("X5"));
+            Assert.Equal(shipped + 1, catalogue.SearchOrderDefectOrders(new SearchOrderDefectOrders()).Count);
 
-            catalogue.DeleteOrderFecetOrders(5);
-            Assert.Empty(catalogue.SearchOrderDefectOrders(new SearchOrderDefectOrders()));
+            catalogue.DeleteOrderFecetOrders(905);
+            Assert.Equal(shipped, catalogue.SearchOrderDefectOrders(new SearchOrderDefectOrders()).Count);
         }
 
         [Fact]
@@ -248,24 +249,26 @@ namespace RalleRo.Tests.Part005
         {
             OrderDefectLimit limits = new OrderDefectLimit();
             OrderDefectLimitItem items = new OrderDefectLimitItem();
-            limits.CreateOrderDefectLimit(new OrderDefectLimitInfo { ID = 1, StatusDescription = "idle", StatusValue = 5, ActionValue = 0 });
-            items.CreateOrderDefectLimitItem(new OrderDefectLimitItemInfo { ID = 1, OrderDefectLimitID = 1, KeyDescription = "F1", KeyCode = "F1", KeyValue = 112 });
-            items.CreateOrderDefectLimitItem(new OrderDefectLimitItemInfo { ID = 2, OrderDefectLimitID = 1, KeyDescription = "F2", KeyCode = "F2", KeyValue = 113 });
+            int shippedLimits = limits.SearchOrderDefectLimit(new RalleRo.Core.Bussiness.Search.SearchOrderDefectLimit()).Count;
+            int shippedItems = items.SearchOrderDefectLimitItem(new RalleRo.Core.Bussiness.Search.SearchOrderDefectLimitItem()).Count;
+            limits.CreateOrderDefectLimit(new OrderDefectLimitInfo { ID = 901, StatusDescription = "idle", StatusValue = 95, ActionValue = 0 });
+            items.CreateOrderDefectLimitItem(new OrderDefectLimitItemInfo { ID = 901, OrderDefectLimitID = 901, KeyDescription = "F1", KeyCode = "F1", KeyValue = 112 });
+            items.CreateOrderDefectLimitItem(new OrderDefectLimitItemInfo { ID = 902, OrderDefectLimitID = 901, KeyDescription = "F2", KeyCode = "F2", KeyValue = 113 });
 
-            limits.UpdateOrderDefectLimit(new OrderDefectLimitInfo { ID = 1, StatusDescription = "rolling", StatusValue = 6, ActionValue = 1 });
-            Assert.Null(limits.GetOrderDefectLimitByStatusValue(5));
-            OrderDefectLimitInfo limit = limits.GetOrderDefectLimitByStatusValue(6);
+            limits.UpdateOrderDefectLimit(new OrderDefectLimitInfo { ID = 901, StatusDescription = "rolling", StatusValue = 96, ActionValue = 1 });
+            Assert.Null(limits.GetOrderDefectLimitByStatusValue(95));
+            OrderDefectLimitInfo limit = limits.GetOrderDefectLimitByStatusValue(96);
             Assert.Equal("rolling", limit.StatusDescription);
 
-            items.UpdateOrderDefectLimitItem(new OrderDefectLimitItemInfo { ID = 2, OrderDefectLimitID = 1, KeyDescription = "F3", KeyCode = "F3", KeyValue = 114 });
+            items.UpdateOrderDefectLimitItem(new OrderDefectLimitItemInfo { ID = 902, OrderDefectLimitID = 901, KeyDescription = "F3", KeyCode = "F3", KeyValue = 114 });
             Assert.Equal(new[] { "F1", "F3" }, items.GetOrderDefectLimitItemByLimitID(limit.ID).Select(i => i.KeyCode).OrderBy(c => c));
-            items.DeleteOrderDefectLimitItem(1);
-            Assert.Null(items.GetOrderDefectLimitItem(1));
-            Assert.Single(items.SearchOrderDefectLimitItem(new RalleRo.Core.Bussiness.Search.SearchOrderDefectLimitItem()));
+            items.DeleteOrderDefectLimitItem(901);
+            Assert.Null(items.GetOrderDefectLimitItem(901));
+            Assert.Equal(shippedItems + 1, items.SearchOrderDefectLimitItem(new RalleRo.Core.Bussiness.Search.SearchOrderDefectLimitItem()).Count);
 
-            limits.DeleteOrderDefectLimit(1);
-            Assert.Null(limits.GetOrderDefectLimit(1));
-            Assert.Empty(limits.SearchOrderDefectLimit(new RalleRo.Core.Bussiness.Search.SearchOrderDefectLimit()));
+            limits.DeleteOrderDefectLimit(901);
+            Assert.Null(limits.GetOrderDefectLimit(901));
+            Assert.Equal(shippedLimits, limits.SearchOrderDefectLimit(new RalleRo.Core.Bussiness.Search.SearchOrderDefectLimit()).Count);
         }
 
         [Fact]

@@ -76,6 +76,30 @@ namespace RalleRo.Core.Dao.Imp
             return model;
         }
 
+        /// <summary>
+        /// The newest order product still pending (STATUS 1202); null when there is none.
+        /// </summary>
+        public OrderProductsInfo GetLatestPendingOrderProducts()
+        {
+            OrderProductsInfo model = null;
+            string sql = "select top 1 * from order_products where STATUS=@STATUS order by INSERT_TIME desc, ORDER_PRODUCT_ID desc";
+            OleDbParameter[] parameters = { new OleDbParameter("@STATUS", 1202) };
+            try
+            {
+                OleDbDataReader reader = ExecuteReader(CommandType.Text, sql, parameters);
+                if (reader.Read())
+                {
+                    model = GetOrderProductsInfoFromIDataReader(reader);
+                }
+                reader.Close();
+            }
+            finally
+            {
+                CloseConnection();
+            }
+            return model;
+        }
+
         private OrderProductsInfo GetOrderProductsInfoFromIDataReader(IDataReader dr)
         {
             OrderProductsInfo model = new OrderProductsInfo();
