@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using ConfigControl;
 using RalleRo.ClassLibrary.SyncUtils.Models;
 using RalleRo.Core;
 using RalleRo.Core.Bussiness;
+using RalleRo.Core.Bussiness.Bussiness;
 
 namespace RalleRo
 {
@@ -231,7 +233,16 @@ namespace RalleRo
         private string getColor() { throw new NotImplementedException(); }
         private void ShowGridPosition(double position) { throw new NotImplementedException(); }
         private void EvaluateGrade(bool isShort) { throw new NotImplementedException(); }
-        private bool CheckCommandAllowed(LimitCommandEnum command, string keyName) { throw new NotImplementedException(); }
+
+        /// <summary>
+        /// A key is allowed in a state when the state's command limit (STATUS_VALUE = the enum value) lists its key code.
+        /// </summary>
+        private bool CheckCommandAllowed(LimitCommandEnum command, string keyName)
+        {
+            OrderDefectLimitInfo limit = new OrderDefectLimit().GetOrderDefectLimitByStatusValue((int)command);
+            return limit != null && new OrderDefectLimitItem().GetOrderDefectLimitItemByLimitID(limit.ID).Any(item => item.KeyCode == keyName);
+        }
+
         private void CompleteRolling(string length, string finishValue, bool isSave) { throw new NotImplementedException(); }
         private void SetRollWeight(string weight) { throw new NotImplementedException(); }
         private bool IsAutomatic() { throw new NotImplementedException(); }
