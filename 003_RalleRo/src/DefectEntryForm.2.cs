@@ -138,11 +138,10 @@ public sealed partial class DefectEntryForm : BaseForm
             else
             {
                 KeyCaptureDialog bwiFlagDescription = null;
-                // IsScoreOrLength must be "rolling_state", "6" or "measureNew" here, because
-                // otherwise no dialog is created before ShowDialog.
+                // "rolling_state" and "6" ask for points; "measureNew", like any other value, for a length.
                 if (CommonConfig.IsScoreOrLength == "rolling_state" || CommonConfig.IsScoreOrLength == "6")
                     bwiFlagDescription = new KeyCaptureDialog(defectName, this.lengthLimit, Flag.BwiFlag);
-                if (CommonConfig.IsScoreOrLength == "measureNew")
+                else
                     bwiFlagDescription = new KeyCaptureDialog(defectName, this.lengthLimit, Flag.ApiFlag);
                 if (bwiFlagDescription.ShowDialog() == DialogResult.OK)
                 {
@@ -151,16 +150,16 @@ public sealed partial class DefectEntryForm : BaseForm
                     // In "rolling_state" only the distance text is kept, and newWidth stays 0.
                     if (CommonConfig.IsScoreOrLength == "rolling_state")
                         unit = bwiFlagDescription.curlyDistance;
-                    // In "measureNew" the dialog's distance becomes the defect length and the unit
-                    // stays empty. In "6" the distance is the unit and the new position is the
-                    // length.
-                    if (CommonConfig.IsScoreOrLength == "measureNew")
-                        newWidth = Convert.ToDecimal(bwiFlagDescription.curlyDistance);
-                    else if (CommonConfig.IsScoreOrLength == "6")
+                    // In "measureNew" (and any other value) the dialog's distance becomes the defect
+                    // length and the unit stays empty. In "6" the distance is the unit and the new
+                    // position is the length.
+                    if (CommonConfig.IsScoreOrLength == "6")
                     {
                         unit = bwiFlagDescription.curlyDistance;
                         newWidth = bwiFlagDescription.newDefectPosition;
                     }
+                    else if (CommonConfig.IsScoreOrLength != "rolling_state")
+                        newWidth = Convert.ToDecimal(bwiFlagDescription.curlyDistance);
                 }
             }
             // Nothing is recorded unless one branch accepted the input, so a cancelled dialog adds
@@ -183,9 +182,9 @@ public sealed partial class DefectEntryForm : BaseForm
     {
         if (!string.IsNullOrEmpty(str))
         {
-            str = Regex.Replace(str, "[u4e00-u9fa5]", string.Empty);
+            str = Regex.Replace(str, @"[\u4e00-\u9fa5]", string.Empty);
             if (str != string.Empty)
-                str = this.TruncateText(str, 1, string.Empty) + str.Substring(1).Replace('-', char.MinValue);
+                str = this.TruncateText(str, 1, string.Empty) + str.Substring(1).Replace("-", string.Empty);
             int result;
             // A failed parse leaves result at 0, so unparsable text returns 0 instead of throwing.
             int.TryParse(str, out result);
@@ -252,8 +251,9 @@ public sealed partial class DefectEntryForm : BaseForm
         // Every reset issues a new rolling defect number, so defects added afterwards belong to a
         // new roll record.
         this.rollingDefectNoBox.Text = this.rollingDefectIdGenerator.GetNewRollingDeFectID();
-        // With a COM receiver, serial data is re-applied after the counters are zeroed.
-        if (CommonConfig.ReceiveMethod == "COM")
+        // With a length counter (ReceiveMethod 1 serial, 3 socket; 2 is the simulation), the
+        // counter starts the new roll from zero.
+        if (CommonConfig.ReceiveMethod != "2")
             this.applyComData();
         // defectItems is cleared before the rebind so the totals recompute to 0.
         this.defectItems.Clear();
@@ -278,6 +278,9 @@ public sealed partial class DefectEntryForm : BaseForm
     /// </summary>
     public void SaveRollNo(bool isUploadCurlyInfo)
     {
+        // The local number counts on in the batch or, after a machine number was entered, on the
+        // machine (the DAO's referWho); reprint gap-filling follows the Supplements setting.
+        string referWho = this.SelectedValue == this.MachineNo && this.MachineNo != string.Empty ? "machineno" : "batchno";
         if (CommonConfig.SwitchInternalRollNo)
         {
             // Check types 1 and 2 pass through, and any other value is sent as 3.
@@ -294,9 +297,9 @@ public sealed partial class DefectEntryForm : BaseForm
                 orderProductRollingInfo.RollNo = internalRollNo.Trim().PadLeft(2, '0');
                 orderProductRollingInfo.CheckType = type;
                 orderProductRollingInfo.OrderNumber = this.orderProduct.OrderNum;
-                // If the server number is not yet recorded, it is kept, the listener is started
-                // and the lookup is repeated. Once recorded, it is simply kept.
-                if (this.productRolling.GetIsHaveRollNO(orderProductRollingInfo).ToString().ToLower() != "true")
+                // If the server number is already recorded here, the listener is started and the
+                // lookup is repeated. A new number is simply kept.
+                if (this.productRolling.GetIsHaveRollNO(orderProductRollingInfo).ToString().ToLower() == "true")
                 {
                     this.lastRollNo = internalRollNo;
                     StartInternalRollNoTask();
@@ -310,11 +313,11 @@ public sealed partial class DefectEntryForm : BaseForm
                 // An empty internal number falls back to the local batch-based roll number after
                 // the warning.
                 MessageBox.Show("工序类型为空或者工序类型不正确！", "通讯打印机");
-                this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber.ToString(), this.SelectedValue, this.batchNoSuffix, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, isUploadCurlyInfo);
+                this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber.ToString(), this.SelectedValue, referWho, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, CommonConfig.IsSupplements);
             }
         }
         else
-            this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber.ToString(), this.SelectedValue, this.batchNoSuffix, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, isUploadCurlyInfo);
+            this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber.ToString(), this.SelectedValue, referWho, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, CommonConfig.IsSupplements);
     }
 
     /// <summary>
@@ -448,7 +451,7 @@ public sealed partial class DefectEntryForm : BaseForm
                         defectInfo.DefectLength = index == num1 ? (Convert.ToDecimal(GlobalVars.GetOneDecimal(len)) - (Decimal)(index - 1)).ToString() : "1";
                         defectInfo.DefectLengthUnit = defectInfo.DefectLength + string.Empty + this.getDefectLengthUnit();
                     }
-                    if (CommonConfig.IsScoreOrLength == "measureNew")
+                    if (CommonConfig.IsScoreOrLength != "rolling_state" && CommonConfig.IsScoreOrLength != "6")
                     {
                         defectInfo.DefectLength = index == num1 ? (Convert.ToDecimal(GlobalVars.GetOneDecimal(len)) - (Decimal)(index - 1)).ToString() : "1";
                         defectInfo.DefectLengthUnit = defectInfo.DefectLength + string.Empty + this.getDefectLengthUnit();
@@ -490,7 +493,7 @@ public sealed partial class DefectEntryForm : BaseForm
                     defectInfo.DefectLength = GlobalVars.GetOneDecimal(len);
                     defectInfo.DefectLengthUnit = GlobalVars.GetOneDecimal(len) + string.Empty + this.getDefectLengthUnit();
                 }
-                if (CommonConfig.IsScoreOrLength == "measureNew")
+                if (CommonConfig.IsScoreOrLength != "rolling_state" && CommonConfig.IsScoreOrLength != "6")
                 {
                     defectInfo.DefectLength = GlobalVars.GetOneDecimal(len);
                     defectInfo.DefectLengthUnit = GlobalVars.GetOneDecimal(len) + string.Empty + this.getDefectLengthUnit();
@@ -570,14 +573,16 @@ public sealed partial class DefectEntryForm : BaseForm
             this.totalPoints = 0;
             foreach (OrderProductRollingDefectInfo rollingDefectInfo in this.defectItems)
             {
-                if (rollingDefectInfo.Points.Length > 0)
-                    this.totalPoints += Convert.ToInt32(rollingDefectInfo.Points.Substring(0, rollingDefectInfo.Points.Length - 1));
+                // Points are "<int><char>" such as "3分"; texts such as "边距" count nothing.
+                Match points = Regex.Match(rollingDefectInfo.Points, @"^(\d+)\D$");
+                if (points.Success)
+                    this.totalPoints += Convert.ToInt32(points.Groups[1].Value);
             }
             this.totalDefectBox.Text = this.totalPoints.ToString();
         }
         catch (Exception ex)
         {
-            // A parse failure is only logged and leaves totalPoints at its partial sum.
+            // A failure is only logged.
             log.Info("绑定DataGridView事件异常." + ex);
         }
     }
@@ -606,14 +611,16 @@ public sealed partial class DefectEntryForm : BaseForm
             {
                 if (!string.IsNullOrEmpty(rollingDefectInfo.DefectLength))
                     this.meterOffset += Convert.ToDecimal(rollingDefectInfo.DefectLength);
-                if (rollingDefectInfo.Points.Length > 0)
-                    this.totalPoints += Convert.ToInt32(rollingDefectInfo.Points.Substring(0, rollingDefectInfo.Points.Length - 1));
+                // Points are "<int><char>" such as "3分"; texts such as "边距" count nothing.
+                Match points = Regex.Match(rollingDefectInfo.Points, @"^(\d+)\D$");
+                if (points.Success)
+                    this.totalPoints += Convert.ToInt32(points.Groups[1].Value);
             }
             this.totalDefectBox.Text = this.meterOffset.ToString();
         }
         catch (Exception ex)
         {
-            // As with points, a failure is logged and the total stays partial.
+            // As with points, a failure is only logged.
             log.Info("绑定.缎面总长度." + ex);
         }
     }

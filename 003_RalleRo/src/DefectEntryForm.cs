@@ -30,8 +30,9 @@ public sealed partial class DefectEntryForm : BaseForm
 
                 MachineNo = machineDialog.InputValue;
                 string machineField = GetPropertyName(p => rollArgument.MachineNo);
-                // SaveRollNo(false) runs before the machine number is written to the roll
-                // argument.
+                // As key 36 does, the roll number counts on for the machine entered. SaveRollNo(false)
+                // runs before the machine number is written to the roll argument.
+                SelectedValue = MachineNo;
                 SaveRollNo(false);
                 UpdateRollArgument(0, machineField, ref MachineNo);
             }
@@ -90,8 +91,9 @@ public sealed partial class DefectEntryForm : BaseForm
                     if (weightDialog.ShowDialog() == DialogResult.OK)
                     {
                         string weight = weightDialog.Weight;
-                        // The weight is only held here and is not passed to UpdateRollArgument.
-                        weightValue = weight;
+                        // The weighed roll weight is kept as key 9 keeps a typed one.
+                        UpdateRollArgument(0, GetPropertyName(p => rollArgument.Roll_weight), ref weight);
+                        editedWeight = weight;
                     }
                 }
             }
@@ -100,8 +102,8 @@ public sealed partial class DefectEntryForm : BaseForm
 
     /// <summary>
     /// Any key pressed while the grid has rows is swallowed, and only Page Down, Page Up, Up and
-    /// Down are let through. The marker is moved from CurrentRow before the grid handles the key,
-    /// so it shows the row being left, not the one arrived at.
+    /// Down are let through. The marker moves to CurrentRow once the grid has handled the key, so
+    /// it shows the row arrived at.
     /// </summary>
     private void OnGridKeyDown(object sender, KeyEventArgs e)
     {
@@ -112,8 +114,12 @@ public sealed partial class DefectEntryForm : BaseForm
                 e.SuppressKeyPress = true;
                 if (e.KeyCode == Keys.Next || e.KeyCode == Keys.Prior || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
                 {
-                    ShowGridPosition(
-                        string.IsNullOrEmpty(defectItems[defectGrid.CurrentRow.Index].Position) ? 0 : Convert.ToDouble(defectItems[defectGrid.CurrentRow.Index].Position));
+                    BeginInvoke(new Action(delegate
+                    {
+                        double position;
+                        double.TryParse(defectItems[defectGrid.CurrentRow.Index].Position, out position);
+                        setSpectitonValue(position);
+                    }));
                     e.SuppressKeyPress = false;
                 }
             }

@@ -62,7 +62,11 @@ namespace RalleRo
                 return null;
             if (orderProduct == null)
                 return null;
-            return new DefectEntryForm { orderProduct = orderProduct, CurrentStatus = status };
+            // 连续生产：关闭时输入的缸号（ExitReason）用于下一次
+            if (closed != null && closed.ExitReason != string.Empty)
+                orderProduct.BatchNo = closed.ExitReason;
+            // orderProduct2：连续生产时下一次的订单产品（同一订单产品）
+            return new DefectEntryForm { orderProduct = orderProduct, CurrentStatus = status, orderProduct2 = new OrderProductRollingInfo { OrderProductID = orderProduct.OrderProductID } };
         }
     }
 }

@@ -1,14 +1,16 @@
-// Stand-in for the program's web server (AlbeTro API: token, log, API test) on 127.0.0.1: keeps what it is sent and answers from it.
+// Stand-in for the program's web server (AlbeTro API: token, log, API test, roll upload, internal roll numbers) on 127.0.0.1: keeps what it is sent and answers from it.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
 using System.Web;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace RalleRo.WebServer
 {
@@ -25,6 +27,12 @@ namespace RalleRo.WebServer
         /// <summary>The tickets handed out by Base/Token, with the user each was made for.</summary>
         public readonly Dictionary<string, string> Tickets = new Dictionary<string, string>();
 
+        /// <summary>The rolls uploaded (Rolling/Upload), by RollingDefectNo: the roll as sent (JSON).</summary>
+        public readonly Dictionary<string, JObject> Rollings = new Dictionary<string, JObject>();
+
+        /// <summary>The internal roll numbers handed out and not yet released, by "OrderProductId/BatchNo".</summary>
+        public readonly Dictionary<string, int> RollNos = new Dictionary<string, int>();
+
         public StandInServer(int port)
         {
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -33,6 +41,9 @@ namespace RalleRo.WebServer
                 { "/AlbeTro/Api/Base/Token", Token },
                 { "/AlbeTro/Api/LogHelper", Log },
                 { "/AlbeTro/Api/Test", Test },
+                { "/AlbeTro/Api/Rolling/Upload", Upload },
+                { "/AlbeTro/Api/Rolling/InternalRollNo", InternalRollNo },
+                { "/AlbeTro/Api/Rolling/RollNoEnabled", RollNoEnabled },
             };
         }
 
@@ -131,6 +142,52 @@ namespace RalleRo.WebServer
         private object Test(HttpListenerRequest request, NameValueCollection fields)
         {
             return new { Status = User(request) == null ? "1" : "0" };
+        }
+    
+        /// <summary>Keeps the roll (field Rolling, JSON) with its defects (field Defects); Code 1 without a valid ticket.</summary>
+        private object Upload(HttpListenerRequest request, NameValueCollection fields)
+        {
+            if (User(request) == null)
+                return new { Code = 1, Msg = "unauthorized" };
+            JObject rolling = JObject.Parse(fields["Rolling"]);
+            rolling["Defects"] = JArray.Parse(fields["Defects"] ?? "[]");
+            lock (Rollings)
+                Rollings[(string)rolling["RollingDefectNo"]] = rolling;
+            return new { Code = 0, Msg = "ok" };
+        }
+
+        /// <summary>
+        /// The next roll number of an order product's batch: one past both the numbers handed out and the rolls uploaded.
+        /// Code 1 with no number without a valid ticket or a CheckType of 1 to 3.
+        /// </summary>
+        private object InternalRollNo(HttpListenerRequest request, NameValueCollection fields)
+        {
+            if (User(request) == null || !new[] { "1", "2", "3" }.Contains(fields["CheckType"]))
+                return new { Code = 1, Msg = "CheckType 1, 2 or 3 and a ticket are required", RollNo = string.Empty };
+            string key = fields["OrderProductId"] + "/" + fields["BatchNo"];
+            lock (Rollings)
+            {
+                int last;
+                RollNos.TryGetValue(key, out last);
+                foreach (JObject rolling in Rollings.Values)
+                {
+                    int rollNo;
+                    if ((string)rolling["OrderProductID"] + "/" + (string)rolling["BatchNo"] == key && int.TryParse((string)rolling["RollNo"], out rollNo))
+                        last = Math.Max(last, rollNo);
+                }
+                RollNos[key] = last + 1;
+                return new { Code = 0, Msg = "ok", RollNo = (last + 1).ToString() };
+            }
+        }
+
+        /// <summary>Releases the roll numbers handed out: the next ones follow the rolls uploaded.</summary>
+        private object RollNoEnabled(HttpListenerRequest request, NameValueCollection fields)
+        {
+            if (User(request) == null)
+                return new { Code = 1, Msg = "unauthorized" };
+            lock (Rollings)
+                RollNos.Clear();
+            return new { Code = 0, Msg = "ok" };
         }
     }
 }

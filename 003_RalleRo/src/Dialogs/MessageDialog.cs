@@ -1,22 +1,18 @@
-using System.Windows.Forms;
-
 namespace RalleRo
 {
     /// <summary>
     /// 确认或提示
     /// </summary>
-    public class MessageDialog : Form
+    public class MessageDialog : DialogBase
     {
-        private readonly Flag flag;
-
-        public MessageDialog(Flag flag)
+        public MessageDialog(Flag flag) : this(flag.ToString())
         {
-            this.flag = flag;
         }
 
-        public MessageDialog(string message)
+        public MessageDialog(string message) : base(message)
         {
-            Text = message;
+            AddLabel(message);
+            AddButtons();
         }
     }
 }

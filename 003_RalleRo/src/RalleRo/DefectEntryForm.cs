@@ -77,7 +77,9 @@ namespace RalleRo
                         // Shift entries are the defect rows whose UsingRange is at most
                         // DefaultRange. Unshifted lookups take the opposite condition, so one key
                         // value can map to two different defects. Only the first match is used.
-                        var shiftDefectOrder = GlobalVars.orderDefectList.Where ( ( p ) => p.DefectKeyValue == e.KeyValue && p.RangeType == 0 && p.UsingRange <= p.DefaultRange ).FirstOrDefault (  );
+                        // The key value is the key code without modifiers, as KeyValue is on
+                        // .NET (Mono's KeyValue keeps them).
+                        var shiftDefectOrder = GlobalVars.orderDefectList.Where ( ( p ) => p.DefectKeyValue == ( int ) e.KeyCode && p.RangeType == 0 && p.UsingRange <= p.DefaultRange ).FirstOrDefault (  );
 
                         if ( shiftDefectOrder != null )
                         {
@@ -98,7 +100,7 @@ namespace RalleRo
                 {
                     // Unshifted entries are those with UsingRange greater than DefaultRange. A key
                     // with no match does nothing.
-                    var defectOrder = GlobalVars.orderDefectList.Where ( ( p ) => p.DefectKeyValue == e.KeyValue && p.RangeType == 0 && p.UsingRange > p.DefaultRange ).FirstOrDefault (  );
+                    var defectOrder = GlobalVars.orderDefectList.Where ( ( p ) => p.DefectKeyValue == ( int ) e.KeyCode && p.RangeType == 0 && p.UsingRange > p.DefaultRange ).FirstOrDefault (  );
 
                     if ( defectOrder != null )
                     {
@@ -279,7 +281,7 @@ namespace RalleRo
                                     break;
                                 }
                                 OrderProductRollingDefectInfo defect = this.defectItems[ this.defectGrid.CurrentRow.Index ];
-                                inputDialog = new DefectInputDialog ( Flag.InputDefectLength, defect.Defects, Convert.ToDecimal ( defect.Position ), GetDefectUnit (), defect.DefectLength );
+                                inputDialog = new DefectInputDialog ( Flag.InputDefectLength, defect.Defects, Convert.ToDecimal ( defect.Position ), getDefectLengthUnit (), defect.DefectLength );
 
                                 if ( inputDialog.ShowDialog ( this ) != DialogResult.OK || string.IsNullOrEmpty ( inputDialog.InputValue ) )
                                 {
@@ -290,7 +292,9 @@ namespace RalleRo
                                 // GlobalVars.GetOneDecimal of the input, so the grid text matches
                                 // the stored value.
                                 this.defectItems[ this.defectGrid.CurrentRow.Index ].DefectLength = GlobalVars.GetOneDecimal ( inputDialog.InputValue );
-                                this.defectItems[ this.defectGrid.CurrentRow.Index ].DefectLengthUnit = string.Concat ( GlobalVars.GetOneDecimal( inputDialog.InputValue ), ResourceStringProvider.GetString ( -170720688 ), GetDefectUnit () );
+                                this.defectItems[ this.defectGrid.CurrentRow.Index ].DefectLengthUnit = string.Concat ( GlobalVars.GetOneDecimal( inputDialog.InputValue ), ResourceStringProvider.GetString ( -170720688 ), getDefectLengthUnit () );
+                                this.defectDataList[ this.defectGrid.CurrentRow.Index ].Lenght = Convert.ToDouble ( defect.DefectLength );
+                                setSpectitonValue ( Convert.ToDouble ( defect.Position ) );
 
                                 // A changed defect length changes the roll's totals. Points or
                                 // lengths are rebound according to the configured scoring mode,
@@ -452,11 +456,10 @@ namespace RalleRo
                                         }
                                         MessageDialog savedDialog = new MessageDialog ( Flag.RollSaved );
                                         savedDialog.ShowDialog ();
-                                        // ThreadDnRoll runs on a new thread. The log line right
-                                        // after reads CurrentRolling.RollingDefectNO on this
-                                        // thread.
+                                        // ThreadDnRoll runs on a new thread. No roll is current
+                                        // here, so the log names the roll by its number on screen.
                                         new Thread ( ThreadDnRoll ).Start ();
-                                        WriteOperationLog ( ResourceStringProvider.GetString ( -170714130 ), string.Concat ( ResourceStringProvider.GetString ( -170714147 ), CurrentRolling.RollingDefectNO ) );
+                                        WriteOperationLog ( ResourceStringProvider.GetString ( -170714130 ), string.Concat ( ResourceStringProvider.GetString ( -170714147 ), rollingDefectNoBox.Text ) );
                                     }
                                 }
                                 ResetInput ();
@@ -564,7 +567,10 @@ namespace RalleRo
 
                                     if ( defectItems.Count > 0 )
                                     {
-                                        this.defectItems.RemoveAt ( this.defectGrid.CurrentRow.Index );
+                                        this.defectDataList.RemoveAt ( this.defectGrid.CurrentRow.Index );
+                                        // Through the binding, so that the grid (under Mono too) moves off the row.
+                                        this.defectBindingSource.RemoveAt ( this.defectGrid.CurrentRow.Index );
+                                        setSpectitonValue ( 0 );
 
                                         // After a removal the remaining defects are renumbered
                                         // before totals are rebound and the grade is re-evaluated.
@@ -798,7 +804,14 @@ namespace RalleRo
                                     string filePath = string.Empty;
                                     OpenFileDialog fileDialog = new OpenFileDialog ();
                                     fileDialog.DefaultExt = ResourceStringProvider.GetString ( -170714297 );
-                                    fileDialog.Filter = ResourceStringProvider.GetString ( -170714319 );
+                                    // The hidden-string stand-in's id text is no "text|pattern" filter; the dialog then lists every file.
+                                    try
+                                    {
+                                        fileDialog.Filter = ResourceStringProvider.GetString ( -170714319 );
+                                    }
+                                    catch ( ArgumentException )
+                                    {
+                                    }
                                     // The result of ShowDialog is not checked. A cancelled dialog
                                     // leaves FileName empty, which the next check catches.
                                     fileDialog.ShowDialog ();
@@ -872,10 +885,9 @@ namespace RalleRo
                                     }
                                     if ( note.NoteDefect.Trim () != string.Empty )
                                     {
-                                        // Existing notes are split on ';'. This assumes the
-                                        // separator resource used for joining produces
-                                        // ';'-separated entries.
-                                        string[] parts = defectNote.NoteDefect.Split ( ';' );
+                                        // Existing notes are split on the separator they are
+                                        // joined with.
+                                        string[] parts = defectNote.NoteDefect.Split ( new[] { ResourceStringProvider.GetString ( -170714337 ) }, StringSplitOptions.None );
                                         if ( !note.NoteDefect.Trim ().Contains ( ResourceStringProvider.GetString ( -170720688 ) ) )
                                         {
                                             // A plain note is appended only if the same entry is

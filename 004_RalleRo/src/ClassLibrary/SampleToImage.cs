@@ -191,7 +191,9 @@ namespace RalleRo.ClassLibrary
                     defects.ToList().ForEach(rd =>
                     {
                         double DefectLength = Convert.ToDouble(rd.DefectLength);
-                        double DefectPoints = double.Parse(rd.Points);
+                        // Points holds no number for edge defects ("边距") or in length scoring (""): no points
+                        double DefectPoints;
+                        double.TryParse(rd.Points, out DefectPoints);
 
                         DefectPoints = GlobalVars.TranDouble(DefectPoints);
 

@@ -879,5 +879,19 @@ namespace RalleRo.Config
                 return DictionaryOrGetInstance("GDIRolling", "1-100", "显示疵点位置关系类型").Split('-');
             }
         }
+
+        [ConfigAttribute(
+                   varValue = "",
+                   varName = "ExportFolder",
+                   OperationDesc = "导出、导入卷与订单所用的文件夹；为空时用第一个可移动盘（U盘）",
+                   Remark = "导出文件夹（空：U盘）"
+            )]
+        public static string ExportFolder
+        {
+            get
+            {
+                return DictionaryOrGetInstance("ExportFolder", string.Empty, "导出文件夹（空：U盘）");
+            }
+        }
     }
 }

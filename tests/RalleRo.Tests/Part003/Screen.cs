@@ -19,6 +19,9 @@ namespace RalleRo.Tests.Part003
 
         public static DefectEntryForm Open()
         {
+            // answers an earlier test left unused would answer this screen's dialogs
+            answers.Clear();
+            Unanswered.Clear();
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RalleRo.mdb"));
             new Orders().CreateOrders(new OrdersInfo { OrderID = 11, OrderNumber = "SO-11", OrderDate = DateTime.Today, Status = 1, OrderStatus = 1, PrintTemplate = "" });
             new OrderProducts().CreateOrderProducts(new OrderProductsInfo { OrderProductID = 7, OrderID = 11, OrderNum = "SO-11", ProductNumber = "P-7", ProductName = "全棉府绸", Color = "藏青", BatchNo = "B2405", Unit = "米", Width = 150, WidthUnit = "厘米", Status = 1202, OrderDate = DateTime.Today });

@@ -75,6 +75,8 @@ namespace RalleRo.ClassLibrary.NetworkUtils
                     int bufLen = socket.Receive(buff);
 
                     string receiveStr = Encoding.UTF8.GetString(buff, 0, bufLen);
+                    // Readings that arrive together are read as the last one, as recvSocket does.
+                    receiveStr = receiveStr.Substring(Math.Max(0, receiveStr.LastIndexOf('{')));
 
                     JObject jsonObj = JObject.Parse(receiveStr);
                     if (jsonObj != null)
