@@ -7,7 +7,7 @@ export MONO_IOMAP=all
 dotnet build RalleRo.sln -c Release -nologo -v q || exit 1
 # the runner runs from the test output, so that Application.StartupPath is the folder holding the shipped files
 bin=tests/RalleRo.Tests/bin/Release
-cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.* "$bin"/
+cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/xunit.* "$bin"/
 out=$(mktemp)
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$bin/xunit.console.exe" "$bin/RalleRo.Tests.dll" -noshadow -parallel none | tee "$out"
 rc=$?
