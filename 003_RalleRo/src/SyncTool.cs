@@ -36,7 +36,7 @@ namespace RalleRo.ClassLibrary
         private const int MaxTryCount = 3;
 
         /// <summary>
-        /// 上传未同步的卷（含删除的）及其瑕疵，每卷成功后标为已同步；没有令牌时不上传
+        /// 上传未同步的卷（含删除的）及其瑕疵（resultRoll），每卷成功后标为已同步；没有令牌时不上传
         /// </summary>
         public static void UploadCurlyInfoNew(string mode)
         {
@@ -45,12 +45,12 @@ namespace RalleRo.ClassLibrary
             OrderProductRollingDao rollingDao = new OrderProductRollingDao();
             foreach (OrderProductRollingInfo rolling in rollingDao.SearchOrderProductRolling(new SearchOrderProductRolling { Synced = 0 }))
             {
-                Dictionary<string, string> fields = new Dictionary<string, string>
+                resultRoll roll = new resultRoll
                 {
-                    { "Mode", mode },
-                    { "Rolling", JsonConvert.SerializeObject(rolling) },
-                    { "Defects", JsonConvert.SerializeObject(new OrderProductRollingDefect().GetOrderProductRollingDefectByDefectNo(rolling.RollingDefectNO)) }
+                    rolllist = new List<OrderProductRollingInfo> { rolling },
+                    rolldefectlist = new OrderProductRollingDefect().GetOrderProductRollingDefectByDefectNo(rolling.RollingDefectNO).ToList()
                 };
+                Dictionary<string, string> fields = new Dictionary<string, string> { { "Mode", mode }, { "Rolling", JsonConvert.SerializeObject(roll) } };
                 while (Post("Rolling/Upload", fields) == null)
                 {
                     if (++TryCount >= MaxTryCount)
@@ -128,16 +128,16 @@ namespace RalleRo.ClassLibrary
         }
 
         /// <summary>
-        /// 用文件中的订单与订单产品替换本机的（JSON：{"Orders":[OrdersInfo…],"OrderProducts":[OrderProductsInfo…]}）
+        /// 用文件中的订单与订单产品替换本机的（JSON 的 result：{"orderInfoList":[OrdersInfo…],"orderProductsInfoList":[OrderProductsInfo…]}）
         /// </summary>
         public static bool ImportOrders(string filePath, out string message)
         {
             message = string.Empty;
             try
             {
-                JObject file = JObject.Parse(File.ReadAllText(filePath));
-                List<OrdersInfo> orders = (file["Orders"] ?? new JArray()).ToObject<List<OrdersInfo>>();
-                List<OrderProductsInfo> orderProducts = (file["OrderProducts"] ?? new JArray()).ToObject<List<OrderProductsInfo>>();
+                result file = JsonConvert.DeserializeObject<result>(File.ReadAllText(filePath));
+                List<OrdersInfo> orders = file.orderInfoList ?? new List<OrdersInfo>();
+                List<OrderProductsInfo> orderProducts = file.orderProductsInfoList ?? new List<OrderProductsInfo>();
                 if (orders.Count == 0)
                 {
                     message = "文件中没有订单";

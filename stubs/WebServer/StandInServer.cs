@@ -144,13 +144,14 @@ namespace RalleRo.WebServer
             return new { Status = User(request) == null ? "1" : "0" };
         }
     
-        /// <summary>Keeps the roll (field Rolling, JSON) with its defects (field Defects); Code 1 without a valid ticket.</summary>
+        /// <summary>Keeps the roll with its defects (field Rolling: JSON {rolllist:[roll], rolldefectlist:[...]}); Code 1 without a valid ticket.</summary>
         private object Upload(HttpListenerRequest request, NameValueCollection fields)
         {
             if (User(request) == null)
                 return new { Code = 1, Msg = "unauthorized" };
-            JObject rolling = JObject.Parse(fields["Rolling"]);
-            rolling["Defects"] = JArray.Parse(fields["Defects"] ?? "[]");
+            JObject posted = JObject.Parse(fields["Rolling"]);
+            JObject rolling = (JObject)posted["rolllist"][0];
+            rolling["Defects"] = posted["rolldefectlist"] ?? new JArray();
             lock (Rollings)
                 Rollings[(string)rolling["RollingDefectNo"]] = rolling;
             return new { Code = 0, Msg = "ok" };

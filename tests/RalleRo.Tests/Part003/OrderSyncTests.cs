@@ -188,8 +188,8 @@ namespace RalleRo.Tests.Part003
             DefectEntryForm form = Screen.Open();
             Cache["ExportFolder"] = ExportFolder;
             string file = Path.Combine(ExportFolder, "orders-170714332.json");
-            File.WriteAllText(file, @"{ ""Orders"": [ { ""OrderID"": 21, ""OrderNumber"": ""SO-21"", ""OrderDate"": ""2024-05-01"", ""CustomerNameNewStr"": ""ACME"", ""Status"": 1, ""PrintTemplate"": """" } ],
-                ""OrderProducts"": [ { ""OrderProductID"": 31, ""OrderID"": 21, ""OrderNum"": ""SO-21"", ""ProductNumber"": ""P-31"", ""ProductName"": ""斜纹"", ""BatchNo"": ""B1"", ""Unit"": ""米"", ""Width"": 148, ""Status"": 1202 } ] }");
+            File.WriteAllText(file, @"{ ""orderInfoList"": [ { ""OrderID"": 21, ""OrderNumber"": ""SO-21"", ""OrderDate"": ""2024-05-01"", ""CustomerNameNewStr"": ""ACME"", ""Status"": 1, ""PrintTemplate"": """" } ],
+                ""orderProductsInfoList"": [ { ""OrderProductID"": 31, ""OrderID"": 21, ""OrderNum"": ""SO-21"", ""ProductNumber"": ""P-31"", ""ProductName"": ""斜纹"", ""BatchNo"": ""B1"", ""Unit"": ""米"", ""Width"": 148, ""Status"": 1202 } ] }");
 
             Screen.Answer(Type(file), Ok);
             Screen.Press(form, Keys.Home);
@@ -287,7 +287,7 @@ namespace RalleRo.Tests.Part003
                 Assert.Equal(2, book.GetSheet("瑕疵").LastRowNum);
             }
 
-            File.WriteAllText(file, @"{ ""OrderProducts"": [] }");
+            File.WriteAllText(file, @"{ ""orderProductsInfoList"": [] }");
             Assert.False(SyncTool.ImportOrders(file, out message));
             Assert.NotNull(new Orders().GetOrders(11));
         }
