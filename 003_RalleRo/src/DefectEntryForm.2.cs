@@ -78,6 +78,15 @@ public sealed partial class DefectEntryForm : BaseForm
     }
 
     /// <summary>
+    /// Points are "<int><char>" such as "3分"; texts such as "边距" count nothing.
+    /// </summary>
+    private static int PointsOf(string points)
+    {
+        Match match = Regex.Match(points, @"^(\d+)\D$");
+        return match.Success ? Convert.ToInt32(match.Groups[1].Value) : 0;
+    }
+
+    /// <summary>
     /// 切换订单时上传卷信息
     /// </summary>
     public void UploadCurlyInfo()
@@ -573,10 +582,7 @@ public sealed partial class DefectEntryForm : BaseForm
             this.totalPoints = 0;
             foreach (OrderProductRollingDefectInfo rollingDefectInfo in this.defectItems)
             {
-                // Points are "<int><char>" such as "3分"; texts such as "边距" count nothing.
-                Match points = Regex.Match(rollingDefectInfo.Points, @"^(\d+)\D$");
-                if (points.Success)
-                    this.totalPoints += Convert.ToInt32(points.Groups[1].Value);
+                this.totalPoints += PointsOf(rollingDefectInfo.Points);
             }
             this.totalDefectBox.Text = this.totalPoints.ToString();
         }
@@ -611,10 +617,7 @@ public sealed partial class DefectEntryForm : BaseForm
             {
                 if (!string.IsNullOrEmpty(rollingDefectInfo.DefectLength))
                     this.meterOffset += Convert.ToDecimal(rollingDefectInfo.DefectLength);
-                // Points are "<int><char>" such as "3分"; texts such as "边距" count nothing.
-                Match points = Regex.Match(rollingDefectInfo.Points, @"^(\d+)\D$");
-                if (points.Success)
-                    this.totalPoints += Convert.ToInt32(points.Groups[1].Value);
+                this.totalPoints += PointsOf(rollingDefectInfo.Points);
             }
             this.totalDefectBox.Text = this.meterOffset.ToString();
         }
