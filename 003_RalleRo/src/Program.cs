@@ -42,7 +42,7 @@ namespace RalleRo
         }
 
         /// <summary>
-        /// 首次：最新的订单产品；界面在连续生产中关闭后：它留下的 OrderProductId；否则 null（程序结束）
+        /// 首次：最新的订单产品；界面在连续生产中关闭后：它留下的 OrderProductId；否则 null（程序结束，完成订单时先记为已完成）
         /// </summary>
         public static DefectEntryForm OpenScreen(DefectEntryForm closed)
         {
@@ -59,7 +59,12 @@ namespace RalleRo
                 status = OrderStatus.Continuous;
             }
             else
+            {
+                // 完成订单：订单产品记为 1204 已完成
+                if (closed.CurrentStatus == OrderStatus.Completed)
+                    new OrderProducts().UpdateOrderProductsStatus(closed.orderProduct.OrderProductID, 1204);
                 return null;
+            }
             if (orderProduct == null)
                 return null;
             // 连续生产：关闭时输入的缸号（ExitReason）用于下一次

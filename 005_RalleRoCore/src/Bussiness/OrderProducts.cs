@@ -23,5 +23,10 @@ namespace RalleRo.Core.Bussiness
         {
             return iorderproductsdao.GetLatestPendingOrderProducts();
         }
+
+        public void UpdateOrderProductsStatus(int OrderProductID, int Status)
+        {
+            iorderproductsdao.UpdateOrderProductsStatus(OrderProductID, Status);
+        }
     }
 }

@@ -109,7 +109,7 @@ namespace RalleRo.Tests.Part003
         }
 
         [Fact]
-        public void FinishOrder_CompletesAndClosesTheScreen_UploadingItsRolls()
+        public void FinishOrder_CompletesAndClosesTheScreen_UploadingItsRolls_AndStoresTheOrderProductCompleted()
         {
             DefectEntryForm form = Screen.Open();
             server.Start();
@@ -122,6 +122,8 @@ namespace RalleRo.Tests.Part003
             Assert.False(form.Visible);
             Assert.True(server.Rollings.ContainsKey("202405010001"));
             Assert.Null(Program.OpenScreen(form));
+            Assert.Equal(1204, new OrderProducts().GetOrderProducts(7).Status);
+            Assert.Null(new OrderProducts().GetLatestPendingOrderProducts());
         }
 
         [Fact]

@@ -100,6 +100,19 @@ namespace RalleRo.Core.Dao.Imp
             return model;
         }
 
+        /// <summary>
+        /// 更新订单产品状态（1202待处理、1204已完成）
+        /// </summary>
+        public void UpdateOrderProductsStatus(int OrderProductID, int Status)
+        {
+            string sql = "update order_products set STATUS=@STATUS,LAST_CHANGED=now() where ORDER_PRODUCT_ID=@ORDER_PRODUCT_ID";
+            OleDbParameter[] parameters = {
+                new OleDbParameter("@STATUS", Status),
+                new OleDbParameter("@ORDER_PRODUCT_ID", OrderProductID)
+            };
+            ExecuteNonQuery(CommandType.Text, sql, parameters);
+        }
+
         private OrderProductsInfo GetOrderProductsInfoFromIDataReader(IDataReader dr)
         {
             OrderProductsInfo model = new OrderProductsInfo();
