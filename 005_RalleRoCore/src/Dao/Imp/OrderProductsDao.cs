@@ -57,23 +57,8 @@ namespace RalleRo.Core.Dao.Imp
         /// </summary>
         public OrderProductsInfo GetOrderProducts(int OrderProductID)
         {
-            OrderProductsInfo model = null;
             string sql = "select * from order_products where ORDER_PRODUCT_ID=@ORDER_PRODUCT_ID";
-            OleDbParameter[] parameters = { new OleDbParameter("@ORDER_PRODUCT_ID", OrderProductID) };
-            try
-            {
-                OleDbDataReader reader = ExecuteReader(CommandType.Text, sql, parameters);
-                if (reader.Read())
-                {
-                    model = GetOrderProductsInfoFromIDataReader(reader);
-                }
-                reader.Close();
-            }
-            finally
-            {
-                CloseConnection();
-            }
-            return model;
+            return GetOrderProducts(sql, new OleDbParameter[] { new OleDbParameter("@ORDER_PRODUCT_ID", OrderProductID) });
         }
 
         /// <summary>
@@ -81,23 +66,8 @@ namespace RalleRo.Core.Dao.Imp
         /// </summary>
         public OrderProductsInfo GetLatestPendingOrderProducts()
         {
-            OrderProductsInfo model = null;
             string sql = "select top 1 * from order_products where STATUS=@STATUS order by INSERT_TIME desc, ORDER_PRODUCT_ID desc";
-            OleDbParameter[] parameters = { new OleDbParameter("@STATUS", 1202) };
-            try
-            {
-                OleDbDataReader reader = ExecuteReader(CommandType.Text, sql, parameters);
-                if (reader.Read())
-                {
-                    model = GetOrderProductsInfoFromIDataReader(reader);
-                }
-                reader.Close();
-            }
-            finally
-            {
-                CloseConnection();
-            }
-            return model;
+            return GetOrderProducts(sql, new OleDbParameter[] { new OleDbParameter("@STATUS", 1202) });
         }
 
         /// <summary>
@@ -111,6 +81,28 @@ namespace RalleRo.Core.Dao.Imp
                 new OleDbParameter("@ORDER_PRODUCT_ID", OrderProductID)
             };
             ExecuteNonQuery(CommandType.Text, sql, parameters);
+        }
+
+        /// <summary>
+        /// The first row the query returns; null when there is none.
+        /// </summary>
+        private OrderProductsInfo GetOrderProducts(string sql, OleDbParameter[] parameters)
+        {
+            OrderProductsInfo model = null;
+            try
+            {
+                OleDbDataReader reader = ExecuteReader(CommandType.Text, sql, parameters);
+                if (reader.Read())
+                {
+                    model = GetOrderProductsInfoFromIDataReader(reader);
+                }
+                reader.Close();
+            }
+            finally
+            {
+                CloseConnection();
+            }
+            return model;
         }
 
         private OrderProductsInfo GetOrderProductsInfoFromIDataReader(IDataReader dr)
