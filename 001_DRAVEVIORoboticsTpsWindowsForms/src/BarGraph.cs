@@ -454,7 +454,8 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms {
 
         /// <summary>
         /// Maps the current value onto a pixel length. With length 100, Minimum 0, Maximum 100 and
-        /// Value 50 the result is 50. With Minimum 20, Maximum 40 and Value 30 it is also 50.
+        /// Value 50 the result is 50. With Minimum 20, Maximum 40 and Value 30 it is also 50. A value
+        /// outside the range fills the bar fully or not at all.
         /// </summary>
         private int ScaleToRange(int length) {
             decimal range = m_maxValue - m_minValue;
@@ -463,7 +464,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms {
             if (range == 0m) {
                 return 0;
             }
-            return (int)((length * (m_value - m_minValue)) / range);
+            return (int)((length * (Math.Min(Math.Max(m_value, m_minValue), m_maxValue) - m_minValue)) / range);
         }
         
         private string GetValueDisplayText(decimal displayValue) {

@@ -78,6 +78,11 @@ namespace Part001
             bar.Value = 90;
             using (Bitmap b = Ui.Draw(bar))
                 Assert.Equal(bar.BarColor.ToArgb(), b.GetPixel(10, 40).ToArgb());
+            // A reading above Maximum fills the bar, not the value's strip above it.
+            bar.ValuePlacement = BarValuePlacement.Top;
+            bar.Value = 150;
+            using (Bitmap b = Ui.Draw(bar))
+                Assert.Equal(bar.BackColor.ToArgb(), b.GetPixel(10, 1).ToArgb());
         }
 
         [Fact]
