@@ -35,14 +35,15 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
                     // and shortens the collection by one.
                     if (tmp != value)
                     {
-                        // Removing first runs OnRemoveComplete, which detaches the old sub-item
-                        // from its owner row.
-                        this.List.RemoveAt(index);
-
+                        // The new sub-item goes in behind the old one before that is removed, so a
+                        // row of one sub-item is never empty and gets no placeholder; removing runs
+                        // OnRemoveComplete, which detaches the old sub-item from its owner row.
                         if (value != null)
                         {
-                            this.List.Insert(index, value);
+                            this.List.Insert(index + 1, value);
                         }
+
+                        this.List.RemoveAt(index);
                     }
                 }
                 catch (Exception ex)

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DRAVEVIO.Robotics.Tps.Drawing;
 using DRAVEVIO.Robotics.Tps.Globalization;
@@ -98,6 +99,18 @@ namespace Part001
             Assert.Equal(new[] { "Minimum", "Maximum", "Maximum", "Minimum" }, changed);
             bar.Precision = 9;
             Assert.Equal(5, bar.Precision);
+        }
+
+        [Fact]
+        public void Setting_a_sub_item_of_a_row_of_one_replaces_it()
+        {
+            ListViewSubItemCollection cells = (ListViewSubItemCollection)Activator.CreateInstance(typeof(ListViewSubItemCollection),
+                BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { new ListViewItem() }, null);
+            cells.Add("4711");
+            ListViewSubItem cell = new ListViewSubItem { Text = "4712" };
+            cells[0] = cell;
+            Assert.Equal(1, cells.Count);
+            Assert.Same(cell, cells[0]);
         }
 
         [Fact]
