@@ -376,12 +376,16 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
         {
             try
             {
-                // The image attributes are not disposed here; only the check mark image is
-                // released.
+                // The check mark image and its image attributes are released.
                 if (disposing && _checkMark != null)
                 {
                     _checkMark.Dispose();
                     _checkMark = null;
+                }
+                if (disposing && _imageAttribute != null)
+                {
+                    _imageAttribute.Dispose();
+                    _imageAttribute = null;
                 }
                 base.Dispose(disposing);
             }
@@ -476,13 +480,16 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
                                 imageRect.Y = menuItemRect.Y + (_menuHeight - item.Image.Height) / 2;
                                 imageRect.Width = (int)_imageSize.Width;
                                 imageRect.Height = (int)_imageSize.Height;
-                                _imageAttribute = new System.Drawing.Imaging.ImageAttributes();
-                                // Magenta pixels of item images are drawn transparent.
-                                _imageAttribute.SetColorKey(Color.Magenta, Color.Magenta);
+                                // Magenta pixels of item images are drawn transparent; these
+                                // attributes are their own, so the check mark's keep white.
+                                using (System.Drawing.Imaging.ImageAttributes imageAttribute = new System.Drawing.Imaging.ImageAttributes())
+                                {
+                                    imageAttribute.SetColorKey(Color.Magenta, Color.Magenta);
 
-                                g.DrawImage(item.Image, imageRect, 0, 0,
-                                    imageRect.Width, imageRect.Height,
-                                    GraphicsUnit.Pixel, _imageAttribute);
+                                    g.DrawImage(item.Image, imageRect, 0, 0,
+                                        imageRect.Width, imageRect.Height,
+                                        GraphicsUnit.Pixel, imageAttribute);
+                                }
                             }
                         }
                         else if (null != item.ImageSelected)
@@ -492,12 +499,14 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
                             imageRect.Y = menuItemRect.Y + (_menuHeight - item.ImageSelected.Height) / 2;
                             imageRect.Width = (int)_imageSize.Width;
                             imageRect.Height = (int)_imageSize.Height;
-                            _imageAttribute = new System.Drawing.Imaging.ImageAttributes();
-                            _imageAttribute.SetColorKey(Color.Magenta, Color.Magenta);
+                            using (System.Drawing.Imaging.ImageAttributes imageAttribute = new System.Drawing.Imaging.ImageAttributes())
+                            {
+                                imageAttribute.SetColorKey(Color.Magenta, Color.Magenta);
 
-                            g.DrawImage(item.ImageSelected, imageRect, 0, 0,
-                                imageRect.Width, imageRect.Height,
-                                GraphicsUnit.Pixel, _imageAttribute);
+                                g.DrawImage(item.ImageSelected, imageRect, 0, 0,
+                                    imageRect.Width, imageRect.Height,
+                                    GraphicsUnit.Pixel, imageAttribute);
+                            }
                         }
 
                         // Without images text is left-aligned; with images it is centred in the
