@@ -209,7 +209,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
       	// pixels; mouse up restores 24.
       	Height = _strTitleArr.Length * _heightOfForm; // drawing rect to add when long title
         this.BringToFront();
-        e.Graphics.FillRectangle(new SolidBrush(System.Drawing.Color.White), this.Left, this.Top, this.Width, this.Height);
+        e.Graphics.FillRectangle(Brushes.White, 0, 0, this.Width, this.Height);
       }
 
       if (_icon != null)
@@ -272,7 +272,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
       	{
       		// Each wrapped line is drawn 20 pixels below the one before, starting 3 pixels from
       		// the top.
-      		e.Graphics.DrawString(str, TpsFont.CaptionFont, _brushForeColor, Left + TextOffset, titleRowNumber * (_heightOfForm - 4) + 3); //3 -> some glide on text when editing rows
+      		e.Graphics.DrawString(str, TpsFont.CaptionFont, _brushForeColor, TextOffset, titleRowNumber * (_heightOfForm - 4) + 3); //3 -> some glide on text when editing rows
           titleRowNumber++;
       	}
       }
@@ -302,6 +302,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 					Title = string.Empty; // necessary to see full text when form height is expanded
 					Invalidate();
 				}
+				g.Dispose();
       }
 			catch (Exception ex)
       {
