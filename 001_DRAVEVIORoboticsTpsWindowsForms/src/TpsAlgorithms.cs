@@ -90,6 +90,8 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 							return new SizeF((float)width, (float)height);
 							
 						}
+						// size was measured on the probed prefix; the line kept may be shorter.
+						size = gx.MeasureString(prevStr, font);
 						if (size.Width > width)
 							width = size.Width;
 						iStrPos += prevStr.Length;

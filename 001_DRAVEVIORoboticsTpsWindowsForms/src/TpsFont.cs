@@ -800,6 +800,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 						{
 							throw new Exception();
 						}
+						font.Dispose();
 					}
 					catch (Exception ex)
 					{

@@ -295,15 +295,19 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
           {
             _closing = true;
 
-            CancelEventArgs ce = new CancelEventArgs(false);
-            OnClosing(ce);
+            try
+            {
+              CancelEventArgs ce = new CancelEventArgs(false);
+              OnClosing(ce);
 
-            if (!ce.Cancel)
-              forceClose = true;
-        
-            // Skipped if a handler throws, which leaves _closing set so later close requests
-            // return false.
-            _closing = false;
+              if (!ce.Cancel)
+                forceClose = true;
+            }
+            finally
+            {
+              // Also when a handler throws, so later close requests raise Closing again.
+              _closing = false;
+            }
           }
         }
       }
