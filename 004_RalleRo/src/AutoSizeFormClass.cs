@@ -18,11 +18,14 @@ namespace RalleRo
 
 		public List<controlRect> oldCtrl = new List<controlRect>();
 
+		// Each recorded control's slot in oldCtrl, so that a control added later is passed over.
+		private Dictionary<Control, int> ctrlSlot = new Dictionary<Control, int>();
+
 		private int ctrlNo;
 
 		/// <summary>
-		/// Slot 0 holds the form's own rectangle; children follow in depth-first order, which
-		/// ResizeChildren must walk identically.
+		/// Slot 0 holds the form's own rectangle; children follow in depth-first order, and
+		/// ResizeChildren finds each control's slot by the control itself.
 		/// </summary>
 		public void controllInitializeSize(Control mForm)
 		{
@@ -48,6 +51,8 @@ namespace RalleRo
 					Width = control.Width,
 					Height = control.Height
 				};
+				if (!ctrlSlot.ContainsKey(control))
+					ctrlSlot.Add(control, oldCtrl.Count);
 				oldCtrl.Add(item);
 				if (control.Controls.Count > 0)
 				{
@@ -58,16 +63,16 @@ namespace RalleRo
 
 		public void controlAutoSize(Control mForm)
 		{
-			// Only the first call records sizes, using the preferred size as the base; later calls
-			// reuse those entries.
+			// Only the first call records sizes, using the form's size at that moment as the base,
+			// as the children are recorded as laid out then; later calls reuse those entries.
 			if (ctrlNo == 0)
 			{
 				controlRect item = new controlRect
 				{
 					Left = 0,
 					Top = 0,
-					Width = mForm.PreferredSize.Width,
-					Height = mForm.PreferredSize.Height
+					Width = mForm.Width,
+					Height = mForm.Height
 				};
 				oldCtrl.Add(item);
 				AddChildRects(mForm);
@@ -75,8 +80,7 @@ namespace RalleRo
 			// Example: width 800 against a stored 400 gives a factor of 2.
 			float newx = (float)mForm.Width / (float)oldCtrl[0].Width;
 			float newy = (float)mForm.Height / (float)oldCtrl[0].Height;
-			// Resets to slot 1 so each pass reads the same depth-first sequence; adding or
-			// removing controls afterwards misaligns the entries.
+			// Any value but 0 marks the sizes as recorded; ResizeChildren takes each control's slot.
 			ctrlNo = 1;
 			ResizeChildren(mForm, newx, newy);
 		}
@@ -85,6 +89,13 @@ namespace RalleRo
 		{
 			foreach (Control control in container.Controls)
 			{
+				// A control added after recording has no slot and keeps its size.
+				int slot;
+				if (!ctrlSlot.TryGetValue(control, out slot))
+				{
+					continue;
+				}
+				ctrlNo = slot;
 				int left = oldCtrl[ctrlNo].Left;
 				int top = oldCtrl[ctrlNo].Top;
 				int width = oldCtrl[ctrlNo].Width;

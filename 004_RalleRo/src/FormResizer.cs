@@ -3,8 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// Scales child controls by the ratio of the container's current size to the owner form's size
-/// captured at construction.
+/// Scales child controls by the ratio of the owner form's current size to its size captured at
+/// construction.
 /// </summary>
 internal sealed class FormResizer
 {
@@ -41,10 +41,9 @@ internal sealed class FormResizer
 
 	public void ScaleControls(Control container)
 	{
-		// Every nested level is scaled by its own container against the form's original size, not
-		// its parent's.
-		scaleX = (float)container.Width / originalWidth;
-		scaleY = (float)container.Height / originalHeight;
+		// Every nested level is scaled by the form's resize, as its saved sizes are the unscaled ones.
+		scaleX = (float)form.Width / originalWidth;
+		scaleY = (float)form.Height / originalHeight;
 		foreach (Control control in container.Controls)
 		{
 			string[] parts = control.Tag.ToString().Split(':');
