@@ -16,23 +16,30 @@ namespace RalleRo.ClassLibrary.PrintRoll
         /// <param name="src"></param>
         public static string Rotate90(string src)
         {
-            Bitmap bit = new Bitmap(Image.FromFile(src));
+            Bitmap bit;
+            // The loaded file is released before saving, so that the target may be the source.
+            using (Image image = Image.FromFile(src))
+                bit = new Bitmap(image);
             Bitmap nbit = ImageUtils.Rotate90(bit);
             // The new name comes from replacing ".png", so a source without that text gets the
             // same path and is overwritten.
             string target = src.Replace(".png","_rotate.png");
             nbit.Save(target);
+            nbit.Dispose();
             return target;
         }
 
         public static string Rotate270(string src)
         {
-            Bitmap bit = new Bitmap(Image.FromFile(src));
+            Bitmap bit;
+            using (Image image = Image.FromFile(src))
+                bit = new Bitmap(image);
             Bitmap nbit = ImageUtils.Rotate270(bit);
             // Uses a different suffix from Rotate90, so both rotations of one source can exist
             // side by side.
             string target = src.Replace(".png", "_rotate270.png");
             nbit.Save(target);
+            nbit.Dispose();
             return target;
         }
 
