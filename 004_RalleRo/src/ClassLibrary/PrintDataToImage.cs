@@ -551,7 +551,8 @@ namespace RalleRo.ClassLibrary
                 doc.LoadFromFile(path);
 
                 // Only page 0 is rendered; later pages of the document are not converted.
-                doc.SaveToImages(0, ImageType.Bitmap).Save(newPath.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
+                using (System.Drawing.Image image = doc.SaveToImages(0, ImageType.Bitmap))
+                    image.Save(newPath.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
             }
             catch (Exception ex)
             {

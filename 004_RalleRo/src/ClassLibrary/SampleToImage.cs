@@ -422,6 +422,7 @@ namespace RalleRo.ClassLibrary
                 // Failures only set code -1 and msg and return an empty path; no exception leaves
                 // this method.
                 bp.Save(img.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
+                bp.Dispose();
             }
             catch (Exception ex)
             {
@@ -466,6 +467,7 @@ namespace RalleRo.ClassLibrary
 
                 img = dir + @"\" + code + ".png";
                 bitmap.Save(img.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
+                bitmap.Dispose();
             }
             catch (Exception ex)
             {
@@ -525,6 +527,8 @@ namespace RalleRo.ClassLibrary
                 //将Word页面图像数据保存为PNG格式图片
                 img.Save(jpngPath.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
 
+                if (pb.Image != null)
+                    pb.Image.Dispose();
                 pb.Image = img;
 
                 // The handler is added to the shared document on every call and never removed, so
