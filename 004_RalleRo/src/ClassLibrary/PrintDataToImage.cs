@@ -375,6 +375,7 @@ namespace RalleRo.ClassLibrary
             string text;
             T printData = PrintData;
             text = para.ParagraphText.ToUpper();
+            bool isQRCodePara = text == "QRCODE";
             IList<XWPFRun> runs = para.Runs;
             var paraStyle = para.Style;
             bool hasPicture = false;
@@ -382,8 +383,8 @@ namespace RalleRo.ClassLibrary
             {
                 bool hasProperty = false;
                 // A paragraph whose whole text is QRCODE skips the property lookup and goes
-                // straight to the picture step.
-                if (text != "QRCODE")
+                // straight to the picture step; in any other paragraph every run is looked up.
+                if (!isQRCodePara)
                 {
                     text = runs[i].ToString().Trim().ToUpper();
                     var pi = printData.GetType().GetProperties();

@@ -362,6 +362,9 @@ namespace RalleRo.ClassLibrary
 
                     imgPath = toImages.GetPrintImage(); ////返回条码印刷图片路径                    
                     message = toImages.Message;
+                    // No label written (a template or the barcode image missing): a failure, with Export's message.
+                    if (imgPath == string.Empty)
+                        code = -1;
                 }
                 else
                 {
@@ -531,8 +534,8 @@ namespace RalleRo.ClassLibrary
                     pb.Image.Dispose();
                 pb.Image = img;
 
-                // The handler is added to the shared document on every call and never removed, so
-                // each later print runs it once more for every earlier call.
+                // The shared document keeps the handler once, however often this runs.
+                pd.PrintPage -= new PrintPageEventHandler(printDocumentRoll_PrintPage);
                 pd.PrintPage += new PrintPageEventHandler(printDocumentRoll_PrintPage);
                 PrintDialog p = new PrintDialog();
                 p.Document = pd;
@@ -565,8 +568,8 @@ namespace RalleRo.ClassLibrary
             }
             catch (Exception ex)
             {
-                // Load or render errors are only logged; message stays empty, so the caller sees
-                // no failure.
+                // Load or render errors fail the print as well.
+                message = "执行打印任务失败,抽样标签打印";
                 log.Info(ex);
             }
             return message;
