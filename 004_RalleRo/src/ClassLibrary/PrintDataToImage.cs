@@ -375,6 +375,7 @@ namespace RalleRo.ClassLibrary
             string text;
             T printData = PrintData;
             text = para.ParagraphText.ToUpper();
+            bool isQRCodePara = text == "QRCODE";
             IList<XWPFRun> runs = para.Runs;
             var paraStyle = para.Style;
             bool hasPicture = false;
@@ -382,8 +383,8 @@ namespace RalleRo.ClassLibrary
             {
                 bool hasProperty = false;
                 // A paragraph whose whole text is QRCODE skips the property lookup and goes
-                // straight to the picture step.
-                if (text != "QRCODE")
+                // straight to the picture step; in any other paragraph every run is looked up.
+                if (!isQRCodePara)
                 {
                     text = runs[i].ToString().Trim().ToUpper();
                     var pi = printData.GetType().GetProperties();
@@ -551,7 +552,8 @@ namespace RalleRo.ClassLibrary
                 doc.LoadFromFile(path);
 
                 // Only page 0 is rendered; later pages of the document are not converted.
-                doc.SaveToImages(0, ImageType.Bitmap).Save(newPath.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
+                using (System.Drawing.Image image = doc.SaveToImages(0, ImageType.Bitmap))
+                    image.Save(newPath.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
             }
             catch (Exception ex)
             {
