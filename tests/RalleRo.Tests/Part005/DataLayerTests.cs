@@ -55,6 +55,14 @@ namespace RalleRo.Tests.Part005
         }
 
         [Fact]
+        public void Users_AddColumnAlsoToATableWithoutRows()
+        {
+            // orders has no row in a new database
+            new SysUser().AddColumn("orders", "NOTE_2");
+            OleDbHelp.ExecuteNonQuery("update orders set NOTE_2='x'", true);
+        }
+
+        [Fact]
         public void Account_EmptyDatabaseHasNoProfile()
         {
             Assert.Null(new SysAccountDao().GetModel());

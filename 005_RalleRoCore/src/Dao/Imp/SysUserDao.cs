@@ -143,22 +143,16 @@ namespace RalleRo.Core.Dao.Imp
             {
                 return;
             }
-            // Column presence is checked on a fetched row. If the table is empty the loop never
-            // runs, haveColumn stays true, and no column is added.
+            // Column presence is checked on the reader's columns, which it has even when the
+            // table has no row.
             string sql = "select top 1 * from " + TableName;
             try
             {
                 bool haveColumn = true;
                 OleDbDataReader reader = ExecuteReader(sql);
-                // With TOP 1 the loop runs at most once; break stops at the first row lacking the
-                // column.
-                while (reader.Read())
+                if (!ReaderExists(reader,ColumnName))
                 {
-                    if (!ReaderExists(reader,ColumnName))
-                    {
-                        haveColumn = false;
-                        break;
-                    }
+                    haveColumn = false;
                 }
                 // The reader must be closed before the ALTER runs on the same connection.
                 reader.Close();
