@@ -190,6 +190,9 @@ namespace RalleRo.Tests.Part005
                 Assert.Equal("2", dao.GetOrderProductRollingID(DateTime.Now.Date, DateTime.Now.Date.AddDays(1)));
                 Assert.Equal("", dao.GetOrderProductRollingID(DateTime.Now.Date.AddDays(-2), DateTime.Now.Date.AddDays(-1)));
                 Assert.Equal(2, dao.SearchOrderProductRolling(new SearchOrderProductRolling { BeginDate = DateTime.Now.Date.ToString() }).Count);
+                // rolls changed today, a moment ago, are recent ones
+                Thread.Sleep(1000);
+                Assert.Equal(2, dao.SearchOrderProductRolling(new SearchOrderProductRolling { IsLately = true }).Count);
             }
             finally
             {

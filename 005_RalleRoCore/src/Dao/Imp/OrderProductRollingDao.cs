@@ -331,9 +331,9 @@ namespace RalleRo.Core.Dao.Imp
             List<OleDbParameter> parms = new List<OleDbParameter>();
             if (search.IsLately)
             {
-                // The current time is embedded as a #date# literal. It uses DateTime's default
-                // text for the current culture, not a parameter.
-                strSql += " and LAST_CHANGED>=#" + DateTime.Now + "#";
+                // Rolls changed today, from midnight on.
+                strSql += " and LAST_CHANGED>=@LatelyDate";
+                parms.Add(new OleDbParameter("@LatelyDate", DateTime.Now.Date));
             }
             if (!string.IsNullOrEmpty(search.BeginDate))
             {
@@ -374,14 +374,18 @@ namespace RalleRo.Core.Dao.Imp
 
         /// <summary>
         /// Returns the highest ROLLING_DEFECT_ID inserted in the window, as the text ExecuteScalar
-        /// produces. Both bounds are inlined as #date# literals.
+        /// produces. Both bounds are parameters, so no culture's date text is read.
         /// </summary>
         public string GetOrderProductRollingID(DateTime Begtime,DateTime EndTime)
         {
-            string strSql = "SELECT MAX(ROLLING_DEFECT_ID) FROM order_product_rolling where insert_time between #" + Begtime + "# and #" + EndTime + "#";
+            string strSql = "SELECT MAX(ROLLING_DEFECT_ID) FROM order_product_rolling where insert_time between @Begtime and @EndTime";
+            OleDbParameter[] parms = new OleDbParameter[]{
+                new OleDbParameter("@Begtime", Begtime),
+                new OleDbParameter("@EndTime", EndTime)
+            };
             try
             {
-                return OleDbHelp.ExecuteScalar(strSql, null);
+                return OleDbHelp.ExecuteScalar(strSql, parms);
             }
             finally
             {
