@@ -289,7 +289,8 @@ namespace ConfigControl
                 timer1.Enabled = false;
                 seconds = 0;
                 //业务
-                if (Convert.ToDecimal(txtExcatLenght.Text)>0)
+                decimal lenght;
+                if (decimal.TryParse(txtExcatLenght.Text, out lenght) && lenght > 0)
                 {
                     SaveOpert();
                 }

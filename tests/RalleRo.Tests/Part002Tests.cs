@@ -241,4 +241,20 @@ public class Part002Tests
             Assert.Equal(new[] { "35.5 True" }, printed);
         }
     }
+
+    [Fact]
+    public void SKRolling_auto_print_passes_over_a_length_that_is_not_a_number()
+    {
+        var panel = new SKRolling("3号机", "PO-7", "A-1024", "120", "", "", "M");
+        var printed = new List<string>();
+        panel.SaveEvent += (ok, auto, c) => printed.Add(c.ExcatLenght);
+        using (var f = Show(panel))
+        {
+            Find<CheckBox>(panel, "autoPrint").Checked = true;
+            // the meter reads 0 while the length box is still empty
+            panel.ComLenght = "0";
+            Pump(7500);
+            Assert.Empty(printed);
+        }
+    }
 }
