@@ -43,8 +43,9 @@ namespace ConfigControl
         }
 
         /// <summary>
-        /// One-shot flag: a programmatic write clears it so the next TextChanged does not recolour
-        /// the card, and the handler sets it back to true.
+        /// One-shot flag: a programmatic write clears it so the TextChanged it raises does not
+        /// recolour the card; the handler sets it back to true, and so does the write itself, for
+        /// the same text raises no TextChanged.
         /// </summary>
         private bool userChange = true;//用户是否手动改的配置项
 
@@ -111,6 +112,7 @@ namespace ConfigControl
                 _varName = value;
                 userChange = false;
                 tvarName.Text = _varName;
+                userChange = true;
 
             }
         }
@@ -125,6 +127,7 @@ namespace ConfigControl
                 _varValue = value;
                 userChange = false;
                 tvarValue.Text = _varValue;
+                userChange = true;
 
             }
         }
@@ -139,6 +142,7 @@ namespace ConfigControl
                 _Remark = value;
                 userChange = false;
                 rRemark.Text = _Remark;
+                userChange = true;
             }
         }
 
