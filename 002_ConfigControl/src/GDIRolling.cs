@@ -21,6 +21,11 @@ namespace ConfigControl
         private int WLeft = 30;
 
         /// <summary>
+        /// 正在清空面板：GDIImage 的 Refresh 引发的 Paint 不再重画
+        /// </summary>
+        private bool clearing;
+
+        /// <summary>
         /// 控件宽度
         /// </summary>
         private int PWidth { get; set; }
@@ -36,7 +41,7 @@ namespace ConfigControl
         private int WWidth
         {
             // Control width less both margins, rounded down to a multiple of 10: 705 gives 645,
-            // then 640. PWidth stays 0 until the first Paint.
+            // then 640. PWidth stays 0 until Load, the first drawing or the first Paint.
             get
             {
                 return minValue(PWidth - 2 * WLeft);
@@ -81,6 +86,8 @@ namespace ConfigControl
         }
         private void GDIRolling_Load(object sender, System.EventArgs e)
         {
+            PWidth = this.Width;
+            PHeight = this.Height;
             Pen p = new Pen(Color.Black, 1);
             Brush brush = new SolidBrush(Color.White);
             //给ParentPanel控件创建一个Graphics对象，所有针对Graphics对象的绘制图像操作都将在ParentPanel控件上显示
@@ -88,6 +95,7 @@ namespace ConfigControl
             // Drawing made through CreateGraphics is not kept; the next repaint of the panel
             // erases it.
             g.DrawRectangle(p, new Rectangle(WLeft, WTop, WWidth, WHeight));
+            g.Dispose(); p.Dispose(); brush.Dispose();
         }
         #endregion
 
@@ -106,9 +114,13 @@ namespace ConfigControl
             Font font = new Font("Adobe Gothic Std", 8, FontStyle.Regular);
             Font font1 = new Font("Adobe Gothic Std", 7, FontStyle.Regular);
             Font font2 = new Font("Adobe Gothic Std", 7, FontStyle.Regular);
+            PWidth = this.Width;
+            PHeight = this.Height;
             // Refresh repaints the panel at once and wipes the earlier picture; it must come
             // before the drawing, or it would erase the new one.
+            clearing = true;
             ParentPanel.Refresh();
+            clearing = false;
             //给ParentPanel控件创建一个Graphics对象，所有针对Graphics对象的绘制图像操作都将在ParentPanel控件上显示  
             Graphics g = ParentPanel.CreateGraphics();
             g.DrawRectangle(p, new Rectangle(WLeft, WTop, WWidth, WHeight));
@@ -181,10 +193,12 @@ namespace ConfigControl
                         g.DrawString(d.DefectName + ":" + d.StartPostion + d.Unit + "\r\n" + d.Lenght + d.Unit, font2, s, points[5]);
                     }
                     j++;
+                    p3.Dispose(); p4.Dispose(); p5.Dispose();
                 }
 
             }
-
+            foreach (IDisposable o in new IDisposable[] { g, p, p1, brush, b, b1, b3, font, font1, font2 })
+                o.Dispose();
         }
 
         /// <summary>
@@ -254,9 +268,12 @@ namespace ConfigControl
 
         private void GDIRolling_Paint(object sender, PaintEventArgs e)
         {
-            // Captures the size that the frame geometry properties read.
+            // Captures the size that the frame geometry properties read, then draws the map
+            // again: a repaint erases what GDIImage drew.
             PWidth = this.Width;
             PHeight = this.Height;
+            if (!clearing)
+                GDIImage(_DefectDataList);
         }
     }
 

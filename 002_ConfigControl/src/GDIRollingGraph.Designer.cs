@@ -25,6 +25,7 @@ namespace ConfigControl
             this.ParentPanel.Name = "ParentPanel";
             this.ParentPanel.Size = new System.Drawing.Size(700, 150);
             this.ParentPanel.TabIndex = 1;
+            this.ParentPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.GDIRollingGraph_Paint);
             // 
             // GDIRollingGraph
             // 

@@ -18,13 +18,17 @@ namespace ConfigControl
         int WTop = 20;
         int WLeft = 20;
         /// <summary>
-        /// These are set from the control size at Load and in the Paint handler. Until then they are
-        /// zero, so the frame size is negative.
+        /// These are set from the control size at Load, in GDIImage and in the Paint handler. Until
+        /// then they are zero, so the frame size is negative.
         /// </summary>
         int PWidth { get; set; }
         int PHeight { get; set; }
         int WWidth { get { return (PWidth - 2 * WLeft); } }
         int WHeight { get { return (PHeight - 2 * WTop - 20); } }
+        /// <summary>
+        /// True while GDIImage clears the panel, so the Paint that this raises does not draw again.
+        /// </summary>
+        bool clearing;
 
         /// <summary>
         /// Number of length units the ruler spans. It is also the width of the visible window, _Max
@@ -183,7 +187,11 @@ namespace ConfigControl
             Font font1 = new Font("Adobe Gothic Std", 8, FontStyle.Regular);
             Font font2 = new Font("Adobe Gothic Std", 7, FontStyle.Regular);
 
+            PWidth = this.Width;
+            PHeight = this.Height;
+            clearing = true;
             ParentPanel.Refresh();
+            clearing = false;
             g = ParentPanel.CreateGraphics();
             g.DrawRectangle(pen_W, new Rectangle(WLeft, WTop, WWidth, WHeight));
             //-----------	 ruler   ---------------
@@ -283,9 +291,12 @@ namespace ConfigControl
                         g.DrawString(def.DefectName, font2, brsh, p[3]);
                     }
                     count++;
+                    pen_D.Dispose(); defpen.Dispose(); defpen2.Dispose();
                 }
 
             }
+            foreach (IDisposable o in new IDisposable[] { g, pen_W, pen_L, bursh1, bursh2, bursh3, bursh4, font1, font2 })
+                o.Dispose();
         }
         /// <summary>
         /// Picks the visible window [_Min, _Max], RulerLenght wide. By default it ends at the total
@@ -299,10 +310,10 @@ namespace ConfigControl
                 int lenght = maxValue(TotalLenght);
                 _Max = lenght > RulerLenght ? lenght : RulerLenght;
                 _Min = _Max - RulerLenght;
-                // When Index is non-negative, List must hold a defect with that DefectID,
-                // otherwise DG is null here.
-                DefectGraphData DG = List.Where(d => d.DefectID == Index).FirstOrDefault();
-                double center = DG.graph.MinX + ((DG.graph.MaxX - DG.graph.MinX) / 2);
+                // With no defect of that DefectID (or no list) DG is null, and the window stays
+                // at the end as with nothing selected.
+                DefectGraphData DG = List?.Where(d => d.DefectID == Index).FirstOrDefault();
+                double center = DG == null ? _Max : DG.graph.MinX + ((DG.graph.MaxX - DG.graph.MinX) / 2);
                 // A selected centre in the left half moves the window left so the centre sits
                 // mid-window, and a centre in the right half keeps the window at the end. Centre
                 // 150 gives maxValue(150 + 115) = 270 and a window of 40..270.
@@ -461,17 +472,21 @@ namespace ConfigControl
             Brush bursh1 = new SolidBrush(Color.White);
             g = ParentPanel.CreateGraphics();
             g.DrawRectangle(pen_W, new Rectangle(WLeft, WTop, WWidth, WHeight));
+            g.Dispose(); pen_W.Dispose(); bursh1.Dispose();
             if (_DefectDataList == null)
                 getData();
         }
         /// <summary>
-        /// The size must be captured before drawing, because the frame depends on it.
+        /// The size must be captured before drawing, because the frame depends on it. Also
+        /// handles the docked panel's Paint: the panel covers the control, whose own Paint does
+        /// not come when it is uncovered (under Mono not at all).
         /// </summary>
         private void GDIRollingGraph_Paint(object sender, PaintEventArgs e)
         {
             PWidth = this.Width;
             PHeight = this.Height;
-            GDIImage(_DefectDataList);
+            if (!clearing)
+                GDIImage(_DefectDataList);
         }
     }
 

@@ -20,6 +20,10 @@ namespace ConfigControl
         int PHeight { get; set; }
         int WWidth { get { return (PWidth - 2 * WLeft); } }
         int WHeight { get { return (PHeight - 2 * WTop - 20); } }
+        /// <summary>
+        /// True while GDIImage clears the panel, so the Paint that this raises does not draw again.
+        /// </summary>
+        bool clearing;
 
         /// <summary>
         /// Visible window width in units. A labelled tick every ten units gives five labels at 40.
@@ -57,16 +61,19 @@ namespace ConfigControl
         }
         private void GDIRollingNew_Load(object sender, EventArgs e)
         {
+            PWidth = this.Width;
+            PHeight = this.Height;
             Graphics g;
             Pen pen_W = new Pen(Color.Black, 1);
             Brush bursh1 = new SolidBrush(Color.White);
             g = ParentPanel.CreateGraphics();
             g.DrawRectangle(pen_W, new Rectangle(WLeft, WTop, WWidth, WHeight));
+            g.Dispose(); pen_W.Dispose(); bursh1.Dispose();
         }
 
         /// <summary>
         /// Draws on a CreateGraphics surface after Refresh clears the panel, so the picture lasts
-        /// only until the next repaint.
+        /// only until the next repaint, whose Paint handler draws it again.
         /// </summary>
         public override void GDIImage(Dictionary<double, List<DefectData>> list)
         {
@@ -80,7 +87,11 @@ namespace ConfigControl
             Font font1 = new Font("Adobe Gothic Std", 8, FontStyle.Regular);
             Font font2 = new Font("Adobe Gothic Std", 7, FontStyle.Regular);
 
+            PWidth = this.Width;
+            PHeight = this.Height;
+            clearing = true;
             ParentPanel.Refresh();
+            clearing = false;
             g = ParentPanel.CreateGraphics();
             g.DrawRectangle(pen_W, new Rectangle(WLeft, WTop, WWidth, WHeight));
             //-----------	 ruler   ---------------
@@ -142,9 +153,12 @@ namespace ConfigControl
                         g.DrawString((def.DefectName + ":") + def.StartPostion + def.Unit + "\r\n" + def.Lenght + def.Unit, font2, brsh, p[5]);
                     }
                     count++;
+                    pen_D.Dispose(); defpen.Dispose(); defpen2.Dispose();
                 }
 
             }
+            foreach (IDisposable o in new IDisposable[] { g, pen_W, pen_L, bursh1, bursh2, bursh3, bursh4, font1, font2 })
+                o.Dispose();
         }
         /// <summary>
         /// Same window rule as the graph control, but centred on a position. With total 300 and
@@ -215,12 +229,14 @@ namespace ConfigControl
             return point;
         }
         /// <summary>
-        /// Only records the size; nothing is drawn here.
+        /// Records the size, then draws the map again: a repaint erases what GDIImage drew.
         /// </summary>
         private void GDIRollingNew_Paint(object sender, PaintEventArgs e)
         {
             PWidth = this.Width;
             PHeight = this.Height;
+            if (!clearing)
+                GDIImage(_DefectDataList);
         }
     }
 }

@@ -130,6 +130,38 @@ public class Part002Tests
     }
 
     [Fact]
+    public void GDIRollingGraph_without_a_defect_of_its_index_shows_the_roll_end()
+    {
+        var map = new GDIRollingGraph(230);
+        using (var f = Show(map))
+        {
+            // Index stays 0, which no defect here has: the window is 70..300, as with nothing selected
+            map.DefectDataList = new Dictionary<double, List<DefectGraphData>> { { 300, new List<DefectGraphData> {
+                Shape(7, "L", new Line { Type = GraphType.Line, StartX = 100, StartY = 10, EndX = 120, EndY = 70 }) } } };
+            var b = Shot(map);
+            int x = (int)((map.Width - 40) * 30 / 230.0) + 20, y = 20 + (map.Height - 60) * 10 / 80;
+            Assert.True(Count(b, x - 1, x + 1, y - 1, y + 1, Magenta) > 0);
+        }
+    }
+
+    [Fact]
+    public void Roll_maps_draw_their_defects_again_after_being_covered()
+    {
+        var roll = new Dictionary<double, List<DefectData>> { { 30, new List<DefectData> { Defect("A", 20, 5) } } };
+        var graph = new GDIRollingGraph(230) { Index = -1 };
+        foreach (var map in new Control[] { new GDIRolling(), new GDIRollingNew(40), graph })
+            using (var f = Show(map))
+            {
+                if (map is GDIRollParent p) p.DefectDataList = roll;
+                else graph.DefectDataList = new Dictionary<double, List<DefectGraphData>> { { 200, new List<DefectGraphData> {
+                    Shape(1, "L", new Line { Type = GraphType.Line, StartX = 100, StartY = 10, EndX = 120, EndY = 70 }) } } };
+                Assert.True(Count(Shot(map), 0, map.Width, 0, map.Height, Red) >= 12);
+                using (Show(new Label { Size = map.Size })) { }
+                Assert.True(Count(Shot(map), 0, map.Width, 0, map.Height, Red) >= 12);
+            }
+    }
+
+    [Fact]
     public void GDIRollingGraph_repaints_the_data_given_before_it_was_shown()
     {
         var map = new GDIRollingGraph(230) { Index = -1 };
