@@ -58,10 +58,14 @@ public sealed partial class DefectEntryForm : BaseForm
                 this.ResetRollForm();
                 this.PrepareNextRoll();
                 this.SaveRollNo(false);
+                // The new roll's arguments keep the batch and machine numbers, as the batch (F4) and
+                // machine (F11) commands save them; machineNoBox shows the roll number, as after F4.
                 string rollNo;
-                this.GetMemberName((string q) => this.rollArgument.BatchNo_RollNo);
+                string memberName = this.GetMemberName((string q) => this.rollArgument.BatchNo_RollNo);
+                this.UpdateArgument(0, memberName, ref this.BatchNo);
                 rollNo = this.lastRollNo.ToString();
-                this.GetMemberName((string q) => this.rollArgument.MachineNo);
+                memberName = this.GetMemberName((string q) => this.rollArgument.MachineNo);
+                this.UpdateArgument(0, memberName, ref this.MachineNo);
                 this.machineNoBox.Text = rollNo;
                 // The elapsed time covers the whole reset and roll-number fetch and is written to
                 // the system log.

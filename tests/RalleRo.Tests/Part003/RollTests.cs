@@ -344,6 +344,9 @@ namespace RalleRo.Tests.Part003
 
                 Screen.Press(form, Keys.D4);
                 Assert.Equal("02", Shown(form, "machineNoBox"));
+                // the new roll's arguments keep the batch and machine numbers (issue 19, find 25)
+                RollArgumentInfo argument = Screen.Get<RollArgumentInfo>(form, "rollArgument");
+                Assert.Equal(new[] { "B2405", "" }, new[] { argument.BatchNo_RollNo, argument.MachineNo });
                 Assert.NotEqual(first, Shown(form, "rollingDefectNoBox"));
                 Assert.Null(Screen.Get<OrderProductRollingInfo>(form, "CurrentRolling"));
                 Assert.InRange(decimal.Parse(Shown(form, "totalWeightBox")), 0M, 1M);
