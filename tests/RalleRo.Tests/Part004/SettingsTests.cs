@@ -145,6 +145,25 @@ namespace RalleRo.Tests.Part004
             }
         }
 
+        [Fact]
+        public void Counters_ConnectAgainWhileTheirWorkerRuns()
+        {
+            // COM1 is no port here; linkReset on the closed port calls linkInit and linkCom again
+            XmlCounterConfig.LoadXmlConfig();
+            foreach (IComCls com in new IComCls[] { new DefaultCom(), new Rs485Com(), new Rs485Santen(), new SundearCom() })
+            {
+                com.threadMeterEvent += delegate { };
+                com.linkInit();
+                com.linkCom();
+                try
+                {
+                    com.linkInit();
+                    com.linkCom();
+                }
+                finally { com.linkComClose(); }
+            }
+        }
+
         [Theory]
         [InlineData("3", 12.7, 12)]
         [InlineData("1", 12.5, 13)]

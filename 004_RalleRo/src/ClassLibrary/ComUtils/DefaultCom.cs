@@ -70,13 +70,15 @@ namespace RalleRo.ClassLibrary.ComUtils
         /// <summary>
         /// Opens the port that linkInit configured, so linkInit must run first, then writes Unit +
         /// "1G" + newline ("AA1G\r\n" by default). If the open fails, the port is replaced by an
-        /// unopened one, but the worker still starts and idles.
+        /// unopened one, but the worker still starts and idles. Called again (linkReset on a closed
+        /// port), it keeps the one worker loop that is already running.
         /// </summary>
         public void linkCom()
         {
             try
             {
                 worker.WorkerSupportsCancellation = true;
+                worker.DoWork -= new DoWorkEventHandler(Worker_DoWork);
                 worker.DoWork += new DoWorkEventHandler(Worker_DoWork);
                 serialPort.Open();
                 String cmd = Unit + "1G" + System.Environment.NewLine;
@@ -88,7 +90,7 @@ namespace RalleRo.ClassLibrary.ComUtils
                 log.Info("com连接失败：" + e.Message, e);
                 LogTool.WriteSysLog(e.StackTrace);
             }
-            worker.RunWorkerAsync();
+            if (!worker.IsBusy) worker.RunWorkerAsync();
         }
 
         public void linkInit()

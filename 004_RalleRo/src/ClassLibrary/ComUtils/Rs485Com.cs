@@ -87,6 +87,7 @@ namespace RalleRo.ClassLibrary.ComUtils
             try
             {
                 worker.WorkerSupportsCancellation = true;
+                worker.DoWork -= new DoWorkEventHandler(Worker_DoWork);
                 worker.DoWork += new DoWorkEventHandler(Worker_DoWork);
 
                 Meter = "0";
@@ -108,7 +109,7 @@ namespace RalleRo.ClassLibrary.ComUtils
                 LogTool.WriteSysLog(e.StackTrace);
             }
             Thread.Sleep(200);               //延时
-            worker.RunWorkerAsync();                //启动多线程
+            if (!worker.IsBusy) worker.RunWorkerAsync();                //启动多线程
 
         }
         //初始化协议参数
@@ -361,6 +362,7 @@ namespace RalleRo.ClassLibrary.ComUtils
             try
             {
                 worker.WorkerSupportsCancellation = true;
+                worker.DoWork -= new DoWorkEventHandler(Worker_DoWork);
                 worker.DoWork += new DoWorkEventHandler(Worker_DoWork);
 
                 Meter = "0";
@@ -388,7 +390,7 @@ namespace RalleRo.ClassLibrary.ComUtils
                 LogTool.WriteSysLog(e.StackTrace);
             }
             Thread.Sleep(200);               //延时
-            worker.RunWorkerAsync();                //启动多线程
+            if (!worker.IsBusy) worker.RunWorkerAsync();                //启动多线程
 
         }
         //  发送命令
@@ -650,6 +652,7 @@ namespace RalleRo.ClassLibrary.ComUtils
             try
             {
                 worker.WorkerSupportsCancellation = true;
+                worker.DoWork -= new DoWorkEventHandler(Worker_DoWork);
                 worker.DoWork += new DoWorkEventHandler(Worker_DoWork);
 
                 Meter = "0";
@@ -671,7 +674,7 @@ namespace RalleRo.ClassLibrary.ComUtils
                 LogTool.WriteSysLog(e.StackTrace);
             }
             Thread.Sleep(200);               //延时
-            worker.RunWorkerAsync();                //启动多线程
+            if (!worker.IsBusy) worker.RunWorkerAsync();                //启动多线程
 
         }
         //初始化协议参数

@@ -75,6 +75,7 @@ namespace RalleRo.ClassLibrary.ComUtils
                 Model = new WeightModel();
                 Model.type = 2;
                 thread_init.WorkerSupportsCancellation = true;
+                thread_init.DoWork -= new DoWorkEventHandler(thread_init_DoWork);
                 thread_init.DoWork += new DoWorkEventHandler(thread_init_DoWork);
                 com.Open();
                 string str = "6f";
@@ -89,7 +90,7 @@ namespace RalleRo.ClassLibrary.ComUtils
                 logger.Info("配置串口错误：" + ex.Message, ex);
                 LogTool.WriteSysLog(ex.StackTrace);
             }
-            thread_init.RunWorkerAsync();
+            if (!thread_init.IsBusy) thread_init.RunWorkerAsync();
         }
 
         public void linkInit()
