@@ -178,7 +178,8 @@ namespace RalleRo.ClassLibrary.ComUtils
                         com.Read(buf1, 0, n1);
                         com.Write(string.Empty);
                         string[] strs;
-                        string ddw = Encoding.ASCII.GetString(buf1);
+                        // Latin-1 reads the stable marker's byte 0xCC as 'Ì' (ASCII made it '?')
+                        string ddw = Encoding.GetEncoding(28591).GetString(buf1);
                         string msg = string.Empty;
                         int msgType = 0;
                         if (ddw.Contains("Ì=;"))
@@ -249,8 +250,9 @@ namespace RalleRo.ClassLibrary.ComUtils
                         Model.Unit = assic;
                         threadWeightEventHandle(Model, null);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        logger.Info("数据读取异常：" + ex);
                     }
                 }
                 else
