@@ -702,7 +702,9 @@ namespace RalleRo.Config
         public static void SetInstance(string key, string defaultvalue, string remark, int status)
         {
             // status 1 adds or updates the key; any other status deletes it, but a key whose
-            // stored value is empty is left in the file.
+            // stored value is empty is left in the file. The cached value goes, so the next read
+            // takes the file's.
+            CacheDictionary.Remove(key);
             string str = xmlHelper.ReadNode(key, string.Empty);
             if (string.IsNullOrEmpty(str)) //是否为null
             {

@@ -184,7 +184,7 @@ namespace RalleRo.Config
             get
             {
                 // Convert.ToInt32 throws on non-numeric text; a value cached here stays until
-                // restart because nothing in this class refreshes it.
+                // SetInstance changes the key or the program restarts.
                 return Convert.ToInt32(DictionaryOrGetInstance("ComBaudRate", "9600", "波特率"));
             }
         }
@@ -402,7 +402,8 @@ namespace RalleRo.Config
         public static void SetInstance(string key, string defaultvalue, string remark, int status)
         {
             // Unlike CommonConfig.SetInstance, this updates even when the value is unchanged,
-            // which rewrites the remark.
+            // which rewrites the remark. The cached value goes, so the next read takes the file's.
+            CacheDictionary.Remove(key);
             string value = xmlHelper.ReadNode(key, string.Empty);
             if (string.IsNullOrEmpty(value)) //是否为null
             {

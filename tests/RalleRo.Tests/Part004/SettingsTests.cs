@@ -42,6 +42,8 @@ namespace RalleRo.Tests.Part004
                 var file = new XmlHelper(ConfigFile("CommonConfig.config"));
                 Assert.Equal("2", file.ReadNode("IsGiveMeter"));
                 Assert.Equal("3", file.ReadNode("PrintCount"));
+                CommonConfig.SetInstance("PrintCount", "4", "默认打印数量", 1);
+                Assert.Equal(4, CommonConfig.PrintCount);
             }
             finally
             {
@@ -57,10 +59,12 @@ namespace RalleRo.Tests.Part004
             Assert.Equal("default", XmlCounterConfig.ComKey);
             Assert.Equal(9600, XmlCounterConfig.ComBaudRate);
             Assert.Equal("55 AA 02 00 00 01", XmlCounterConfig.ReadCommand);
+            Assert.Equal("COM3", XmlCounterConfig.ComPortNameThree);
             try
             {
                 XmlCounterConfig.SetInstance("ComPortNameThree", "ttyS1", "称重com口号", 1);
                 Assert.Equal("ttyS1", new XmlHelper(XmlCounterConfig.MainExePath).ReadNode("ComPortNameThree"));
+                Assert.Equal("ttyS1", XmlCounterConfig.ComPortNameThree);
                 XmlCounterConfig.SetInstance("ComPortNameThree", null, null, 0);
                 Assert.Null(new XmlHelper(XmlCounterConfig.MainExePath).GetXmlNodeInfo("ComPortNameThree"));
             }
