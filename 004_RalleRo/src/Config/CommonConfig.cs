@@ -84,7 +84,7 @@ namespace RalleRo.Config
                 if (CacheDeductionCriteria == null)
                 {
                     string _deduction = CommonConfig.GetInstance("DeductionCriteria", "1分-0.1;2分-0.2;3分-0.5;4分-1;pp-0.5;", "扣分减米数标准");
-                    CacheDeductionCriteria = new Dictionary<string, double>();
+                    Dictionary<string, double> criteria = new Dictionary<string, double>();
                     // A value with no ';' at all yields an empty dictionary, so a single rule must
                     // still end with ';'.
                     if (_deduction.Contains(';'))
@@ -100,12 +100,13 @@ namespace RalleRo.Config
                                 // part, which throws.
                                 string[] rr = r.Split('-');
                                 // Add throws on a repeated key, and double.Parse throws on a
-                                // non-numeric amount; either leaves the cache half built but
-                                // non-null.
-                                CacheDeductionCriteria.Add(rr[0], double.Parse(rr[1]));
+                                // non-numeric amount; either leaves the cache unset, so the next
+                                // read parses again.
+                                criteria.Add(rr[0], double.Parse(rr[1]));
                             }
                         }
                     }
+                    CacheDeductionCriteria = criteria;
                 }
                 return CacheDeductionCriteria;
             }
