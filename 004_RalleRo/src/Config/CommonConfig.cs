@@ -84,7 +84,7 @@ namespace RalleRo.Config
                 if (CacheDeductionCriteria == null)
                 {
                     string _deduction = CommonConfig.GetInstance("DeductionCriteria", "1分-0.1;2分-0.2;3分-0.5;4分-1;pp-0.5;", "扣分减米数标准");
-                    CacheDeductionCriteria = new Dictionary<string, double>();
+                    Dictionary<string, double> criteria = new Dictionary<string, double>();
                     // A value with no ';' at all yields an empty dictionary, so a single rule must
                     // still end with ';'.
                     if (_deduction.Contains(';'))
@@ -100,12 +100,13 @@ namespace RalleRo.Config
                                 // part, which throws.
                                 string[] rr = r.Split('-');
                                 // Add throws on a repeated key, and double.Parse throws on a
-                                // non-numeric amount; either leaves the cache half built but
-                                // non-null.
-                                CacheDeductionCriteria.Add(rr[0], double.Parse(rr[1]));
+                                // non-numeric amount; either leaves the cache unset, so the next
+                                // read parses again.
+                                criteria.Add(rr[0], double.Parse(rr[1]));
                             }
                         }
                     }
+                    CacheDeductionCriteria = criteria;
                 }
                 return CacheDeductionCriteria;
             }
@@ -702,7 +703,9 @@ namespace RalleRo.Config
         public static void SetInstance(string key, string defaultvalue, string remark, int status)
         {
             // status 1 adds or updates the key; any other status deletes it, but a key whose
-            // stored value is empty is left in the file.
+            // stored value is empty is left in the file. The cached value goes, so the next read
+            // takes the file's.
+            CacheDictionary.Remove(key);
             string str = xmlHelper.ReadNode(key, string.Empty);
             if (string.IsNullOrEmpty(str)) //是否为null
             {

@@ -76,6 +76,7 @@ namespace RalleRo.ClassLibrary.ComUtils
                 Model = new WeightModel();
                 Model.type = 1;
                 thread_init.WorkerSupportsCancellation = true;
+                thread_init.DoWork -= new DoWorkEventHandler(thread_init_DoWork);
                 thread_init.DoWork += new DoWorkEventHandler(thread_init_DoWork);
                 com.Open();
                 string str = "6f";
@@ -90,7 +91,7 @@ namespace RalleRo.ClassLibrary.ComUtils
                 logger.Info("配置串口错误：" + ex.Message, ex);
                 LogTool.WriteSysLog(ex.StackTrace);
             }
-            thread_init.RunWorkerAsync();
+            if (!thread_init.IsBusy) thread_init.RunWorkerAsync();
         }
 
         public void linkInit()
@@ -177,7 +178,8 @@ namespace RalleRo.ClassLibrary.ComUtils
                         com.Read(buf1, 0, n1);
                         com.Write(string.Empty);
                         string[] strs;
-                        string ddw = Encoding.ASCII.GetString(buf1);
+                        // Latin-1 reads the stable marker's byte 0xCC as 'Ì' (ASCII made it '?')
+                        string ddw = Encoding.GetEncoding(28591).GetString(buf1);
                         string msg = string.Empty;
                         int msgType = 0;
                         if (ddw.Contains("Ì=;"))
@@ -248,8 +250,9 @@ namespace RalleRo.ClassLibrary.ComUtils
                         Model.Unit = assic;
                         threadWeightEventHandle(Model, null);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        logger.Info("数据读取异常：" + ex);
                     }
                 }
                 else
