@@ -40,6 +40,9 @@ namespace RalleRo.Tests.Part003
         }
 
         private static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        // a Windows Forms timer ticks only in the message loop of the thread that started it, and xunit may run the next
+        // test on another thread
+        [ThreadStatic]
         private static Timer timer;
 
         /// <summary>
