@@ -1,4 +1,4 @@
-// Example: one window with each control of part 002 (ConfigControl), fed with a few made-up defects.
+// Example: one window with each control of ConfigControl, fed with a few made-up defects.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

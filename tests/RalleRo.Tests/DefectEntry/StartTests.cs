@@ -7,7 +7,7 @@ using RalleRo.Core.Bussiness;
 
 using Xunit;
 
-namespace RalleRo.Tests.Part003
+namespace RalleRo.Tests.DefectEntry
 {
     public class StartTests
     {

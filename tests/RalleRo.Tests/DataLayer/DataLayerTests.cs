@@ -11,7 +11,7 @@ using RalleRo.Core.Dao.Imp;
 using RalleRo.Core.Search;
 using Xunit;
 
-namespace RalleRo.Tests.Part005
+namespace RalleRo.Tests.DataLayer
 {
     /// <summary>
     /// Each test starts on a new database file, created from the shipped schema on first use.

@@ -17,10 +17,10 @@ using RalleRo.Core.Search;
 using RalleRo.WebServer;
 using Xunit;
 
-namespace RalleRo.Tests.Part003
+namespace RalleRo.Tests.DefectEntry
 {
     /// <summary>
-    /// Issue 9: orders, server sync, USB export and import, labels and camera, with the keys of a new database (D0 end
+    /// Orders, server sync, USB export and import, labels and camera, with the keys of a new database (D0 end
     /// and upload, D5 label, D7 finish, D9 continuous production, Escape exit, Insert export, Home import, NumPad7-9
     /// camera stop, start and capture) and the server stand-in on the port of InitConfig's Server.
     /// </summary>

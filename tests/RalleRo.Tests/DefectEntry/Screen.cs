@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using RalleRo.Core;
 using RalleRo.Core.Bussiness;
 
-namespace RalleRo.Tests.Part003
+namespace RalleRo.Tests.DefectEntry
 {
     /// <summary>
     /// Drives the inspection screen as its operator does: opened by the program's start path on a new database holding

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 using ConfigControl;
 using Xunit;
 
-// Part 002: the controls run on a real window under Xvfb; the roll maps are checked by the pixels they draw.
-public class Part002Tests
+// ConfigControl: the controls run on a real window under Xvfb; the roll maps are checked by the pixels they draw.
+public class ConfigControlTests
 {
     static void Pump(int ms = 300)
     {

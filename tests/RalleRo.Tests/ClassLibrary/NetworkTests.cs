@@ -10,7 +10,7 @@ using RalleRo.Config;
 using RalleRo.WebServer;
 using Xunit;
 
-namespace RalleRo.Tests.Part004
+namespace RalleRo.Tests.ClassLibrary
 {
     public class NetworkTests
     {

@@ -9,7 +9,7 @@ using ContextMenu = DRAVEVIO.Robotics.Tps.Windows.Forms.ContextMenu;
 using MainMenu = DRAVEVIO.Robotics.Tps.Windows.Forms.MainMenu;
 using MenuItem = DRAVEVIO.Robotics.Tps.Windows.Forms.MenuItem;
 
-namespace Part001
+namespace RalleRo.Tests.Tps
 {
     public class TpsFormTests
     {

@@ -9,10 +9,10 @@ using RalleRo.Core;
 using RalleRo.Core.Bussiness.Bussiness;
 using Xunit;
 
-namespace RalleRo.Tests.Part003
+namespace RalleRo.Tests.DefectEntry
 {
     /// <summary>
-    /// Issue 7: recording, editing and deleting defects by hotkey on the inspection screen, with the keys of a new
+    /// Recording, editing and deleting defects by hotkey on the inspection screen, with the keys of a new
     /// database (A 割距, B 割边, C 纬破, F 破洞, Shift+B 左割边; F3 three lengths, D1 edit, D2 delete, F12 notes, arrows).
     /// </summary>
     public class DefectTests : IDisposable

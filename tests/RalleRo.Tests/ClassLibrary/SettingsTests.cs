@@ -8,7 +8,7 @@ using RalleRo.ClassLibrary.ComUtils;
 using RalleRo.Config;
 using Xunit;
 
-namespace RalleRo.Tests.Part004
+namespace RalleRo.Tests.ClassLibrary
 {
     public class SettingsTests
     {

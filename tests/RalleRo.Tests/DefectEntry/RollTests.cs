@@ -12,10 +12,10 @@ using RalleRo.Core.Dao.Imp;
 using RalleRo.Counter;
 using Xunit;
 
-namespace RalleRo.Tests.Part003
+namespace RalleRo.Tests.DefectEntry
 {
     /// <summary>
-    /// Issue 8: the length counter, the roll data, the roll numbers, ending and saving a roll and the next roll, with the
+    /// The length counter, the roll data, the roll numbers, ending and saving a roll and the next roll, with the
     /// keys of a new database (F1 grade, F2 touch, F4 batch, F5 width, F6 weight, F7 batch difference, F8 skew, F9 bow,
     /// F10 original length, F11 machine, Enter end, D0 end and upload, D3 end (confirm), D4 next, D6 restart, End
     /// reload, Pause stop counting).
@@ -344,7 +344,7 @@ namespace RalleRo.Tests.Part003
 
                 Screen.Press(form, Keys.D4);
                 Assert.Equal("02", Shown(form, "machineNoBox"));
-                // the new roll's arguments keep the batch and machine numbers (issue 19, find 25)
+                // the new roll's arguments keep the batch and machine numbers
                 RollArgumentInfo argument = Screen.Get<RollArgumentInfo>(form, "rollArgument");
                 Assert.Equal(new[] { "B2405", "" }, new[] { argument.BatchNo_RollNo, argument.MachineNo });
                 Assert.NotEqual(first, Shown(form, "rollingDefectNoBox"));

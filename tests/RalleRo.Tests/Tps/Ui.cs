@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace Part001
+namespace RalleRo.Tests.Tps
 {
     /// <summary>
     /// Input and painting as Windows Forms hands them to a control.

@@ -13,7 +13,7 @@ using Xunit;
 using ListBox = DRAVEVIO.Robotics.Tps.Windows.Forms.ListBox;
 using PictureBox = DRAVEVIO.Robotics.Tps.Windows.Forms.PictureBox;
 
-namespace Part001
+namespace RalleRo.Tests.Tps
 {
     public class ControlTests
     {

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
-namespace RalleRo.Tests.Part004
+namespace RalleRo.Tests.ClassLibrary
 {
     public class FormTests
     {

@@ -16,7 +16,7 @@ using RalleRo.Core.Dao.Imp;
 using Xunit;
 using ZXing;
 
-namespace RalleRo.Tests.Part004
+namespace RalleRo.Tests.ClassLibrary
 {
     public class LabelTests
     {
