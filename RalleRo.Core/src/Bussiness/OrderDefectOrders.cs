@@ -11,21 +11,21 @@ namespace RalleRo.Core.Bussiness
         /// <summary>
         /// Disposal notices are fetched by defect code, but deleted by numeric ID.
         /// </summary>
-        OrderDeFecetOrdersDao orderDeFectOrdersDao = new OrderDeFecetOrdersDao();//订单产品缺陷品处置通知单对象
+        OrderDefectOrdersDao orderDefectOrdersDao = new OrderDefectOrdersDao();//订单产品缺陷品处置通知单对象
 
         public int CreateOrderFecetOrders(OrderDefectOrdersInfo info)
         {
-            return orderDeFectOrdersDao.CreateOrderFecetOrders(info);
+            return orderDefectOrdersDao.CreateOrderFecetOrders(info);
         }
 
         public void UpdateOrderFecetOrders(OrderDefectOrdersInfo info)
         {
-            orderDeFectOrdersDao.UpdateOrderFecetOrders(info);
+            orderDefectOrdersDao.UpdateOrderFecetOrders(info);
         }
 
         public void DeleteOrderFecetOrders(int ID)
         {
-            orderDeFectOrdersDao.DeleteOrderFecetOrders(ID);
+            orderDefectOrdersDao.DeleteOrderFecetOrders(ID);
         }
 
         /// <summary>
@@ -34,12 +34,12 @@ namespace RalleRo.Core.Bussiness
         /// </summary>
         public OrderDefectOrdersInfo GetOrderFecetOrders(string defectCode)
         {
-            return orderDeFectOrdersDao.GetOrderFecetOrders(defectCode);
+            return orderDefectOrdersDao.GetOrderFecetOrders(defectCode);
         }
 
         public System.Collections.Generic.IList<OrderDefectOrdersInfo> SearchOrderDefectOrders(SearchOrderDefectOrders search)
         {
-            return orderDeFectOrdersDao.SearchOrderDefectOrders(search);
+            return orderDefectOrdersDao.SearchOrderDefectOrders(search);
         }
            
         /// <summary>
@@ -48,7 +48,7 @@ namespace RalleRo.Core.Bussiness
         /// </summary>
         public string GetOrderFecetOrdersByCode(string defectCode)
         {
-            return orderDeFectOrdersDao.GetOrderFecetOrdersByCode(defectCode);
+            return orderDefectOrdersDao.GetOrderFecetOrdersByCode(defectCode);
         }
     }
 }

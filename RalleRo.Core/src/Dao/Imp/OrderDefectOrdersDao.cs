@@ -10,7 +10,7 @@ namespace RalleRo.Core.Dao.Imp
     /// <summary>
     /// 订单凋色级别
     /// </summary>
-    internal class OrderDeFecetOrdersDao : OleDbHelp
+    internal class OrderDefectOrdersDao : OleDbHelp
     {
         /// <summary>
         /// Inserts a defect code row. STATUS is fixed to 1 (active), and both timestamps come from
