@@ -13,28 +13,28 @@ namespace RalleRo.Core.Bussiness
         /// </summary>
         OrderDefectOrdersDao orderDefectOrdersDao = new OrderDefectOrdersDao();//订单产品缺陷品处置通知单对象
 
-        public int CreateOrderFecetOrders(OrderDefectOrdersInfo info)
+        public int CreateOrderDefectOrders(OrderDefectOrdersInfo info)
         {
-            return orderDefectOrdersDao.CreateOrderFecetOrders(info);
+            return orderDefectOrdersDao.CreateOrderDefectOrders(info);
         }
 
-        public void UpdateOrderFecetOrders(OrderDefectOrdersInfo info)
+        public void UpdateOrderDefectOrders(OrderDefectOrdersInfo info)
         {
-            orderDefectOrdersDao.UpdateOrderFecetOrders(info);
+            orderDefectOrdersDao.UpdateOrderDefectOrders(info);
         }
 
-        public void DeleteOrderFecetOrders(int ID)
+        public void DeleteOrderDefectOrders(int ID)
         {
-            orderDefectOrdersDao.DeleteOrderFecetOrders(ID);
+            orderDefectOrdersDao.DeleteOrderDefectOrders(ID);
         }
 
         /// <summary>
         /// Returns a single notice for a defect code, so callers expect at most one notice per
         /// code.
         /// </summary>
-        public OrderDefectOrdersInfo GetOrderFecetOrders(string defectCode)
+        public OrderDefectOrdersInfo GetOrderDefectOrders(string defectCode)
         {
-            return orderDefectOrdersDao.GetOrderFecetOrders(defectCode);
+            return orderDefectOrdersDao.GetOrderDefectOrders(defectCode);
         }
 
         public System.Collections.Generic.IList<OrderDefectOrdersInfo> SearchOrderDefectOrders(SearchOrderDefectOrders search)
@@ -43,12 +43,12 @@ namespace RalleRo.Core.Bussiness
         }
            
         /// <summary>
-        /// Unlike GetOrderFecetOrders, this returns a string for the code rather than the full
+        /// Unlike GetOrderDefectOrders, this returns a string for the code rather than the full
         /// notice record.
         /// </summary>
-        public string GetOrderFecetOrdersByCode(string defectCode)
+        public string GetOrderDefectOrdersByCode(string defectCode)
         {
-            return orderDefectOrdersDao.GetOrderFecetOrdersByCode(defectCode);
+            return orderDefectOrdersDao.GetOrderDefectOrdersByCode(defectCode);
         }
     }
 }

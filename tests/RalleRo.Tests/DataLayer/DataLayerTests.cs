@@ -228,18 +228,18 @@ namespace RalleRo.Tests.DataLayer
         {
             OrderDefectOrders catalogue = new OrderDefectOrders();
             int shipped = catalogue.SearchOrderDefectOrders(new SearchOrderDefectOrders()).Count;
-            catalogue.CreateOrderFecetOrders(new OrderDefectOrdersInfo { ID = 905, DefectCode = "X5", DefectName = "破洞", DefectEnName = "hole", OperationStatus = 1 });
-            Assert.Equal("破洞", catalogue.GetOrderFecetOrdersByCode("X5"));
+            catalogue.CreateOrderDefectOrders(new OrderDefectOrdersInfo { ID = 905, DefectCode = "X5", DefectName = "破洞", DefectEnName = "hole", OperationStatus = 1 });
+            Assert.Equal("破洞", catalogue.GetOrderDefectOrdersByCode("X5"));
 
-            catalogue.UpdateOrderFecetOrders(new OrderDefectOrdersInfo { ID = 905, DefectCode = "X6", DefectName = "歪纬", DefectEnName = "skew", OperationStatus = 51 });
-            Assert.Null(catalogue.GetOrderFecetOrders("X5"));
-            OrderDefectOrdersInfo defect = catalogue.GetOrderFecetOrders("X6");
+            catalogue.UpdateOrderDefectOrders(new OrderDefectOrdersInfo { ID = 905, DefectCode = "X6", DefectName = "歪纬", DefectEnName = "skew", OperationStatus = 51 });
+            Assert.Null(catalogue.GetOrderDefectOrders("X5"));
+            OrderDefectOrdersInfo defect = catalogue.GetOrderDefectOrders("X6");
             Assert.Equal("skew", defect.DefectEnName);
             Assert.Equal(51, defect.OperationStatus);
-            Assert.Equal("", catalogue.GetOrderFecetOrdersByCode("X5"));
+            Assert.Equal("", catalogue.GetOrderDefectOrdersByCode("X5"));
             Assert.Equal(shipped + 1, catalogue.SearchOrderDefectOrders(new SearchOrderDefectOrders()).Count);
 
-            catalogue.DeleteOrderFecetOrders(905);
+            catalogue.DeleteOrderDefectOrders(905);
             Assert.Equal(shipped, catalogue.SearchOrderDefectOrders(new SearchOrderDefectOrders()).Count);
         }
 

@@ -16,7 +16,7 @@ namespace RalleRo.Core.Dao.Imp
         /// Inserts a defect code row. STATUS is fixed to 1 (active), and both timestamps come from
         /// the database clock via now(), not from the info object.
         /// </summary>
-        public int CreateOrderFecetOrders(OrderDefectOrdersInfo info)
+        public int CreateOrderDefectOrders(OrderDefectOrdersInfo info)
         {
             // The literal values are not placeholders, so the five parameters bind by position to
             // the five @ names in the order they appear.
@@ -39,7 +39,7 @@ namespace RalleRo.Core.Dao.Imp
         /// LAST_CHANGED is set by the database via now(). STATUS and INSERT_TIME are left as they
         /// are.
         /// </summary>
-        public void UpdateOrderFecetOrders(OrderDefectOrdersInfo info)
+        public void UpdateOrderDefectOrders(OrderDefectOrdersInfo info)
         {
             // OLE DB binds parameters by position, so the array order must match the order of the
             // placeholders in this statement.
@@ -60,7 +60,7 @@ namespace RalleRo.Core.Dao.Imp
         /// Soft delete: STATUS becomes -1, so the lookups by code and the listing, which all
         /// require STATUS=1, no longer see the row.
         /// </summary>
-        public void DeleteOrderFecetOrders(int ID)
+        public void DeleteOrderDefectOrders(int ID)
         {
             string sql = "update order_defect_orders set status=-1 where ID=@ID";
             OleDbParameter[] parameters = { 
@@ -73,7 +73,7 @@ namespace RalleRo.Core.Dao.Imp
         /// Finds the active defect by code and returns null if none exists. If several active rows
         /// share the code, only the first one read is returned.
         /// </summary>
-        public OrderDefectOrdersInfo GetOrderFecetOrders(string defectCode)
+        public OrderDefectOrdersInfo GetOrderDefectOrders(string defectCode)
         {
             OrderDefectOrdersInfo model = null;
             string sql = "select * from order_defect_orders where status=1 and DEFECT_CODE=@DEFECT_CODE";
@@ -85,7 +85,7 @@ namespace RalleRo.Core.Dao.Imp
                 OleDbDataReader reader = ExecuteReader(CommandType.Text, sql, parameters);
                 if (reader.Read())
                 {
-                    model = GetOrderFecetOrdersFromIDataReader(reader);
+                    model = GetOrderDefectOrdersFromIDataReader(reader);
                 }
                 reader.Close();
             }
@@ -100,7 +100,7 @@ namespace RalleRo.Core.Dao.Imp
         /// Returns only the name of the active defect with this code. The result is whatever the
         /// ExecuteScalar helper gives for no match.
         /// </summary>
-        public string  GetOrderFecetOrdersByCode(string defectCode)
+        public string  GetOrderDefectOrdersByCode(string defectCode)
         {
             string sql = "select DEFECT_NAME from order_defect_orders where status=1 and DEFECT_CODE=@DEFECT_CODE";
             OleDbParameter[] parameters = { 
@@ -120,7 +120,7 @@ namespace RalleRo.Core.Dao.Imp
         /// <summary>
         /// Null numbers map to 0, null dates to DateTime.MinValue, and null text to "".
         /// </summary>
-        private OrderDefectOrdersInfo GetOrderFecetOrdersFromIDataReader(IDataReader dr)
+        private OrderDefectOrdersInfo GetOrderDefectOrdersFromIDataReader(IDataReader dr)
         {
             OrderDefectOrdersInfo model = new OrderDefectOrdersInfo();
             model.ID = dr["ID"] == DBNull.Value ? (int)0 : Convert.ToInt32(dr["ID"]);
@@ -150,7 +150,7 @@ namespace RalleRo.Core.Dao.Imp
                 OleDbDataReader reader = ExecuteReader(sql);
                 while (reader.Read())
                 {
-                    OrderDefectOrdersInfo model = GetOrderFecetOrdersFromIDataReader(reader);
+                    OrderDefectOrdersInfo model = GetOrderDefectOrdersFromIDataReader(reader);
                     modelList.Add(model);
                 }
                 reader.Close();
