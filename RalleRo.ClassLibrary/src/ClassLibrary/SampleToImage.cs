@@ -165,7 +165,7 @@ namespace RalleRo.ClassLibrary
                 printInfo.WorkShop = info.Workshop;
                 printInfo.BuyMLength = info.BuyMLength.ToString() + info.LengthUnit;
 
-                var searchOPRollingParams = new Core.Search.SearchOrderProductRollingDefect() { RoolingDefectNo = info.RollingDefectNO };
+                var searchOPRollingParams = new Core.Search.SearchOrderProductRollingDefect() { RollingDefectNo = info.RollingDefectNO };
                 var defects = ropbll.SearchOrderProductRollingDefect(searchOPRollingParams);
                 #region 歪纬
                 if (defects.Count > 0)

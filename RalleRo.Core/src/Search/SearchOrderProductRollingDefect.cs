@@ -8,6 +8,6 @@ namespace RalleRo.Core.Search
         /// <summary>
         /// 点检卷号
         /// </summary>
-        public string RoolingDefectNo { get; set; }
+        public string RollingDefectNo { get; set; }
     }
 }

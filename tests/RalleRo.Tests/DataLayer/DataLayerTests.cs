@@ -208,7 +208,7 @@ namespace RalleRo.Tests.DataLayer
             defects.CreateOrderProductRollingDefect(new OrderProductRollingDefectInfo { RollingDefectNO = "R1", ID = 1, Defects = "破洞", Points = "2", Position = "3" });
             defects.CreateOrderProductRollingDefect(new OrderProductRollingDefectInfo { RollingDefectNO = "R2", ID = 1, Defects = "破洞", Points = "1", Position = "5" });
 
-            var lines = defects.SearchOrderProductRollingDefect(new SearchOrderProductRollingDefect { RoolingDefectNo = "R1" });
+            var lines = defects.SearchOrderProductRollingDefect(new SearchOrderProductRollingDefect { RollingDefectNo = "R1" });
             Assert.Equal(new[] { "3", "12" }, lines.Select(d => d.Position));
             Assert.Equal("歪纬", lines[1].DefectName);
             Assert.Equal(new[] { "破洞", "歪纬" }, defects.GetOrderProductRollingDefectSimplify("R1").Select(d => d.Defects));

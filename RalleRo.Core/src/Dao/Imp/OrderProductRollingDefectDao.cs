@@ -69,8 +69,8 @@ namespace RalleRo.Core.Dao.Imp
 
         public IList<OrderProductRollingDefectInfo> SearchOrderProductRollingDefect(SearchOrderProductRollingDefect search)
         {
-            if (!string.IsNullOrEmpty(search.RoolingDefectNo))
-                return GetOrderProductRollingDefectByDefectNo(search.RoolingDefectNo);
+            if (!string.IsNullOrEmpty(search.RollingDefectNo))
+                return GetOrderProductRollingDefectByDefectNo(search.RollingDefectNo);
             return Search("select * from order_product_rolling_defect where status=1 order by ROLLING_DEFECT_NO,ID", new OleDbParameter[0]);
         }
 
