@@ -30,11 +30,11 @@ namespace RalleRo.Core.Bussiness
         }
 
         /// <summary>
-        /// The ID is a string here but an int in DeleteSysUser.
+        /// Looks the user up by login name (USER_NAME), while DeleteSysUser takes the numeric ID.
         /// </summary>
-        public SysUserInfo GetSysUser(string ID)
+        public SysUserInfo GetSysUser(string UserName)
         {
-            return isysuserdao.GetSysUser(ID);
+            return isysuserdao.GetSysUser(UserName);
         }
 
         public System.Collections.Generic.IList<SysUserInfo> SearchSysUser(SearchSysUser search)
