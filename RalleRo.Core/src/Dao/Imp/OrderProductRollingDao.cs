@@ -555,7 +555,7 @@ namespace RalleRo.Core.Dao.Imp
                 OleDbDataReader dr = OleDbHelp.ExecuteReader(CommandType.Text, strSql, parms.ToArray());
                 while (dr.Read())
                 {
-                    OrderProductRollingInfo info = GetOrderProductsInfoFromIDataReaderByOrder(dr);
+                    OrderProductRollingInfo info = GetOrderProductRollingInfoFromIDataReaderByOrder(dr);
                     restxt.Add(info);
                 }
                 dr.Close();
@@ -571,7 +571,7 @@ namespace RalleRo.Core.Dao.Imp
         /// Adds the joined order and unit columns to the base mapping, so it needs the reader from
         /// the joined query above.
         /// </summary>
-        private OrderProductRollingInfo GetOrderProductsInfoFromIDataReaderByOrder(IDataReader dr)
+        private OrderProductRollingInfo GetOrderProductRollingInfoFromIDataReaderByOrder(IDataReader dr)
         {
             OrderProductRollingInfo info = GetOrderProductRollingInfoFromIDataReader(dr);
             info.OrderDate = dr["ORDER_DATE"] == System.DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["ORDER_DATE"]).Date;
