@@ -123,7 +123,7 @@ namespace RalleRo.Core.Dao.Imp
         private OrderDefectOrdersInfo GetOrderDefectOrdersFromIDataReader(IDataReader dr)
         {
             OrderDefectOrdersInfo model = new OrderDefectOrdersInfo();
-            model.ID = dr["ID"] == DBNull.Value ? (int)0 : Convert.ToInt32(dr["ID"]);
+            model.ID = dr["ID"] == DBNull.Value ? 0 : Convert.ToInt32(dr["ID"]);
             model.DefectCode = dr["DEFECT_CODE"].ToString();
             model.DefectName = dr["DEFECT_NAME"].ToString();
             model.DefectEnName = dr["DEFECT_EN_NAME"].ToString();

@@ -160,10 +160,10 @@ namespace RalleRo.Core.Dao.Imp
         private OrdersInfo GetOrdersInfoFromIDataReader(IDataReader dr)
         {
             OrdersInfo model = new OrdersInfo();
-            model.OrderID = dr["ORDER_ID"] == DBNull.Value ? (long)0 : Convert.ToInt64(dr["ORDER_ID"]);
-            model.InquiryID = dr["INQUIRY_ID"] == DBNull.Value ? (long)0 : Convert.ToInt64(dr["INQUIRY_ID"]);
+            model.OrderID = dr["ORDER_ID"] == DBNull.Value ? 0 : Convert.ToInt64(dr["ORDER_ID"]);
+            model.InquiryID = dr["INQUIRY_ID"] == DBNull.Value ? 0 : Convert.ToInt64(dr["INQUIRY_ID"]);
             model.OrderNumber = dr["ORDER_NUMBER"].ToString();
-            model.CustomerID = dr["CUSTOMER_ID"] == DBNull.Value ? (long)0 : Convert.ToInt64(dr["CUSTOMER_ID"]);
+            model.CustomerID = dr["CUSTOMER_ID"] == DBNull.Value ? 0 : Convert.ToInt64(dr["CUSTOMER_ID"]);
             model.OrderDate = dr["ORDER_DATE"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["ORDER_DATE"]);
             model.ContractDate = dr["CONTRACT_DATE"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["CONTRACT_DATE"]);
             model.ContractDeliveryDate = dr["CONTRACT_DELIVERY_DATE"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["CONTRACT_DELIVERY_DATE"]);
@@ -171,13 +171,13 @@ namespace RalleRo.Core.Dao.Imp
             model.ContactInfo = dr["CONTACT_INFO"].ToString();
             model.DelivertAddress = dr["DELIVERT_ADDRESS"].ToString();
             model.Remark = dr["REMARK"].ToString();
-            model.AccountID = dr["ACCOUNT_ID"] == DBNull.Value ? (long)0 : Convert.ToInt64(dr["ACCOUNT_ID"]);
+            model.AccountID = dr["ACCOUNT_ID"] == DBNull.Value ? 0 : Convert.ToInt64(dr["ACCOUNT_ID"]);
             model.Status = dr["STATUS"] == DBNull.Value ? 0 : Convert.ToInt32(dr["STATUS"]);
             model.InsertTime = dr["INSERT_TIME"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["INSERT_TIME"]);
             model.LastChanged = dr["LAST_CHANGED"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["LAST_CHANGED"]);
-            model.TotalPrice = dr["TOTAL_PRICE"] == DBNull.Value ? (decimal)0M : Convert.ToDecimal(dr["TOTAL_PRICE"]);
-            model.TotalPriceStatus = dr["TOTAL_PRICE_STATUS"] == DBNull.Value ? (int)0 : Convert.ToInt32(dr["TOTAL_PRICE_STATUS"]);
-            model.PaID = dr["PAID"] == DBNull.Value ? (decimal)0M : Convert.ToDecimal(dr["PAID"]);
+            model.TotalPrice = dr["TOTAL_PRICE"] == DBNull.Value ? 0M : Convert.ToDecimal(dr["TOTAL_PRICE"]);
+            model.TotalPriceStatus = dr["TOTAL_PRICE_STATUS"] == DBNull.Value ? 0 : Convert.ToInt32(dr["TOTAL_PRICE_STATUS"]);
+            model.PaID = dr["PAID"] == DBNull.Value ? 0M : Convert.ToDecimal(dr["PAID"]);
             model.Principal = dr["PRINCIPAL"].ToString();
             model.OrderType = dr["ORDER_TYPE"] == DBNull.Value ? 0 : Convert.ToInt32(dr["ORDER_TYPE"]);
             model.ContractNumber = dr["CONTRACT_NUMBER"].ToString();
