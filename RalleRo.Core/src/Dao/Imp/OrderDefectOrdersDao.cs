@@ -106,15 +106,7 @@ namespace RalleRo.Core.Dao.Imp
             OleDbParameter[] parameters = { 
                   new OleDbParameter("@DEFECT_CODE",defectCode)
 											};
-            try
-            {
-                string obj= ExecuteScalar(CommandType.Text, sql, parameters);
-                return obj;
-            }
-            finally
-            {
-
-            }
+            return ExecuteScalar(CommandType.Text, sql, parameters);
         }
 
         /// <summary>

@@ -383,13 +383,7 @@ namespace RalleRo.Core.Dao.Imp
                 new OleDbParameter("@Begtime", Begtime),
                 new OleDbParameter("@EndTime", EndTime)
             };
-            try
-            {
-                return OleDbHelp.ExecuteScalar(strSql, parms);
-            }
-            finally
-            {
-            }
+            return OleDbHelp.ExecuteScalar(strSql, parms);
         }
 
         /// <summary>
