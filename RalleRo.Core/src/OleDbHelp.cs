@@ -101,8 +101,8 @@ namespace RalleRo.Core
             {
                 try
                 {
-                    object obj = CreateCommand(cmdType, cmdText, cmdParms).ExecuteScalar();
-                    return obj == null || obj == DBNull.Value ? "" : obj.ToString();
+                    object value = CreateCommand(cmdType, cmdText, cmdParms).ExecuteScalar();
+                    return value == null || value == DBNull.Value ? "" : value.ToString();
                 }
                 finally
                 {

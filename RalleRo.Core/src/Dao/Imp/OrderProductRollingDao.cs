@@ -351,14 +351,14 @@ namespace RalleRo.Core.Dao.Imp
                 strSql += " and SYNCED<1";
             }
 
-            IList<OrderProductRollingInfo> restxt = new List<OrderProductRollingInfo>();
+            IList<OrderProductRollingInfo> rolls = new List<OrderProductRollingInfo>();
             try
             {
                 OleDbDataReader dr = OleDbHelp.ExecuteReader(CommandType.Text, strSql, parms.ToArray());
                 while (dr.Read())
                 {
                     OrderProductRollingInfo info = GetOrderProductRollingInfoFromIDataReader(dr);
-                    restxt.Add(info);
+                    rolls.Add(info);
                 }
                 dr.Close();
                 OleDbHelp.CloseConnection();
@@ -367,7 +367,7 @@ namespace RalleRo.Core.Dao.Imp
             {
                 OleDbHelp.CloseConnection();
             }
-            return restxt;
+            return rolls;
         }
 
 
@@ -543,14 +543,14 @@ namespace RalleRo.Core.Dao.Imp
             }
             // Sorting by ROLL_NO is textual, so two-digit padding keeps "02" before "10".
             strSql += " order by c.order_date,c.CUSTOMER_NAME, ROLL_NO asc";            
-            IList<OrderProductRollingInfo> restxt = new List<OrderProductRollingInfo>();
+            IList<OrderProductRollingInfo> rolls = new List<OrderProductRollingInfo>();
             try
             {             
                 OleDbDataReader dr = OleDbHelp.ExecuteReader(CommandType.Text, strSql, parms.ToArray());
                 while (dr.Read())
                 {
                     OrderProductRollingInfo info = GetOrderProductRollingInfoFromIDataReaderByOrder(dr);
-                    restxt.Add(info);
+                    rolls.Add(info);
                 }
                 dr.Close();
             }
@@ -558,7 +558,7 @@ namespace RalleRo.Core.Dao.Imp
             {
                 OleDbHelp.CloseConnection();
             }
-            return restxt;
+            return rolls;
         }        
 
         /// <summary>
