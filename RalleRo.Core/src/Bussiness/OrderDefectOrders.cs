@@ -11,44 +11,44 @@ namespace RalleRo.Core.Bussiness
         /// <summary>
         /// Disposal notices are fetched by defect code, but deleted by numeric ID.
         /// </summary>
-        OrderDeFecetOrdersDao orderDeFectOrdersDao = new OrderDeFecetOrdersDao();//订单产品缺陷品处置通知单对象
+        OrderDefectOrdersDao orderDefectOrdersDao = new OrderDefectOrdersDao();//订单产品缺陷品处置通知单对象
 
-        public int CreateOrderFecetOrders(OrderDefectOrdersInfo info)
+        public int CreateOrderDefectOrders(OrderDefectOrdersInfo info)
         {
-            return orderDeFectOrdersDao.CreateOrderFecetOrders(info);
+            return orderDefectOrdersDao.CreateOrderDefectOrders(info);
         }
 
-        public void UpdateOrderFecetOrders(OrderDefectOrdersInfo info)
+        public void UpdateOrderDefectOrders(OrderDefectOrdersInfo info)
         {
-            orderDeFectOrdersDao.UpdateOrderFecetOrders(info);
+            orderDefectOrdersDao.UpdateOrderDefectOrders(info);
         }
 
-        public void DeleteOrderFecetOrders(int ID)
+        public void DeleteOrderDefectOrders(int ID)
         {
-            orderDeFectOrdersDao.DeleteOrderFecetOrders(ID);
+            orderDefectOrdersDao.DeleteOrderDefectOrders(ID);
         }
 
         /// <summary>
         /// Returns a single notice for a defect code, so callers expect at most one notice per
         /// code.
         /// </summary>
-        public OrderDefectOrdersInfo GetOrderFecetOrders(string defectCode)
+        public OrderDefectOrdersInfo GetOrderDefectOrders(string defectCode)
         {
-            return orderDeFectOrdersDao.GetOrderFecetOrders(defectCode);
+            return orderDefectOrdersDao.GetOrderDefectOrders(defectCode);
         }
 
         public System.Collections.Generic.IList<OrderDefectOrdersInfo> SearchOrderDefectOrders(SearchOrderDefectOrders search)
         {
-            return orderDeFectOrdersDao.SearchOrderDefectOrders(search);
+            return orderDefectOrdersDao.SearchOrderDefectOrders(search);
         }
            
         /// <summary>
-        /// Unlike GetOrderFecetOrders, this returns a string for the code rather than the full
+        /// Unlike GetOrderDefectOrders, this returns a string for the code rather than the full
         /// notice record.
         /// </summary>
-        public string GetOrderFecetOrdersByCode(string defectCode)
+        public string GetOrderDefectOrdersByCode(string defectCode)
         {
-            return orderDeFectOrdersDao.GetOrderFecetOrdersByCode(defectCode);
+            return orderDefectOrdersDao.GetOrderDefectOrdersByCode(defectCode);
         }
     }
 }

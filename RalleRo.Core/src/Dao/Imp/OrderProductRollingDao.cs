@@ -351,14 +351,14 @@ namespace RalleRo.Core.Dao.Imp
                 strSql += " and SYNCED<1";
             }
 
-            IList<OrderProductRollingInfo> restxt = new List<OrderProductRollingInfo>();
+            IList<OrderProductRollingInfo> rolls = new List<OrderProductRollingInfo>();
             try
             {
                 OleDbDataReader dr = OleDbHelp.ExecuteReader(CommandType.Text, strSql, parms.ToArray());
                 while (dr.Read())
                 {
                     OrderProductRollingInfo info = GetOrderProductRollingInfoFromIDataReader(dr);
-                    restxt.Add(info);
+                    rolls.Add(info);
                 }
                 dr.Close();
                 OleDbHelp.CloseConnection();
@@ -367,7 +367,7 @@ namespace RalleRo.Core.Dao.Imp
             {
                 OleDbHelp.CloseConnection();
             }
-            return restxt;
+            return rolls;
         }
 
 
@@ -383,13 +383,7 @@ namespace RalleRo.Core.Dao.Imp
                 new OleDbParameter("@Begtime", Begtime),
                 new OleDbParameter("@EndTime", EndTime)
             };
-            try
-            {
-                return OleDbHelp.ExecuteScalar(strSql, parms);
-            }
-            finally
-            {
-            }
+            return OleDbHelp.ExecuteScalar(strSql, parms);
         }
 
         /// <summary>
@@ -549,14 +543,14 @@ namespace RalleRo.Core.Dao.Imp
             }
             // Sorting by ROLL_NO is textual, so two-digit padding keeps "02" before "10".
             strSql += " order by c.order_date,c.CUSTOMER_NAME, ROLL_NO asc";            
-            IList<OrderProductRollingInfo> restxt = new List<OrderProductRollingInfo>();
+            IList<OrderProductRollingInfo> rolls = new List<OrderProductRollingInfo>();
             try
             {             
                 OleDbDataReader dr = OleDbHelp.ExecuteReader(CommandType.Text, strSql, parms.ToArray());
                 while (dr.Read())
                 {
-                    OrderProductRollingInfo info = GetOrderProductsInfoFromIDataReaderByOrder(dr);
-                    restxt.Add(info);
+                    OrderProductRollingInfo info = GetOrderProductRollingInfoFromIDataReaderByOrder(dr);
+                    rolls.Add(info);
                 }
                 dr.Close();
             }
@@ -564,14 +558,14 @@ namespace RalleRo.Core.Dao.Imp
             {
                 OleDbHelp.CloseConnection();
             }
-            return restxt;
+            return rolls;
         }        
 
         /// <summary>
         /// Adds the joined order and unit columns to the base mapping, so it needs the reader from
         /// the joined query above.
         /// </summary>
-        private OrderProductRollingInfo GetOrderProductsInfoFromIDataReaderByOrder(IDataReader dr)
+        private OrderProductRollingInfo GetOrderProductRollingInfoFromIDataReaderByOrder(IDataReader dr)
         {
             OrderProductRollingInfo info = GetOrderProductRollingInfoFromIDataReader(dr);
             info.OrderDate = dr["ORDER_DATE"] == System.DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["ORDER_DATE"]).Date;
