@@ -31,8 +31,7 @@ public sealed partial class DefectEntryForm : BaseForm
         // unit rather than the width unit.
         if (CommonConfig.IsSetBuyLength)
         {
-            TextBox box = this.summaryBox;
-            box.Text = box.Text + "购方定长:" + this.buyLength + this.orderProduct.Unit + "；";
+            this.summaryBox.Text += "购方定长:" + this.buyLength + this.orderProduct.Unit + "；";
         }
         if (this.summaryBox.Text != string.Empty)
             this.summaryBox.Visible = true;
@@ -45,13 +44,13 @@ public sealed partial class DefectEntryForm : BaseForm
     {
         try
         {
-            DateTime now1 = DateTime.Now;
-            bool flag = false;
+            DateTime startTime = DateTime.Now;
+            bool confirmed = false;
             // "unload_frist" switches rolls only after the start-work dialog is confirmed. "6" and
             // "unload" switch without asking.
             if (CommonConfig.IsImmediatelyNext == "unload_frist" && new MessageDialog(Flag.startWork).ShowDialog() == DialogResult.OK)
-                flag = true;
-            if (flag || CommonConfig.IsImmediatelyNext == "6" || CommonConfig.IsImmediatelyNext == "unload")
+                confirmed = true;
+            if (confirmed || CommonConfig.IsImmediatelyNext == "6" || CommonConfig.IsImmediatelyNext == "unload")
             {
                 // Reset, then prepare, then save. SaveRollNo runs last so lastRollNo is fetched
                 // for the roll that was just prepared.
@@ -60,17 +59,15 @@ public sealed partial class DefectEntryForm : BaseForm
                 this.SaveRollNo(false);
                 // The new roll's arguments keep the batch and machine numbers, as the batch (F4) and
                 // machine (F11) commands save them; machineNoBox shows the roll number, as after F4.
-                string rollNo;
                 string memberName = this.GetMemberName((string q) => this.rollArgument.BatchNo_RollNo);
                 this.UpdateArgument(0, memberName, ref this.BatchNo);
-                rollNo = this.lastRollNo.ToString();
                 memberName = this.GetMemberName((string q) => this.rollArgument.MachineNo);
                 this.UpdateArgument(0, memberName, ref this.MachineNo);
-                this.machineNoBox.Text = rollNo;
+                this.machineNoBox.Text = this.lastRollNo;
                 // The elapsed time covers the whole reset and roll-number fetch and is written to
                 // the system log.
-                TimeSpan timeSpan = DateTime.Now - now1;
-                LogTool.WriteSysLog(string.Format("固化数据耗时:{0}", (object)timeSpan));
+                TimeSpan elapsed = DateTime.Now - startTime;
+                LogTool.WriteSysLog(string.Format("固化数据耗时:{0}", elapsed));
             }
         }
         catch (Exception ex)
