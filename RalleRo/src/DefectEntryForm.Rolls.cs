@@ -112,7 +112,7 @@ public sealed partial class DefectEntryForm : BaseForm
     /// </summary>
     public void SubmitDefect(string defectAlias, string position)
     {
-        OrderDefectOrdersInfo orderDefectOrdersInfo = ((IEnumerable<OrderDefectOrdersInfo>)GlobalVars.orderDefectList).Where<OrderDefectOrdersInfo>(c => c.DefectAlias == defectAlias).FirstOrDefault<OrderDefectOrdersInfo>();
+        OrderDefectOrdersInfo orderDefectOrdersInfo = GlobalVars.orderDefectList.Where(c => c.DefectAlias == defectAlias).FirstOrDefault();
         string userName = string.Empty;
         if (orderDefectOrdersInfo != null)
         {
@@ -126,8 +126,8 @@ public sealed partial class DefectEntryForm : BaseForm
             }
             string defectName = orderDefectOrdersInfo.DefectName;
             string unit = string.Empty;
-            Decimal newWidth = 0M;
-            bool flag = false;
+            Decimal defectLength = 0M;
+            bool accepted = false;
             if (userName != string.Empty && defectName == "割距")
             {
                 // The handler name is folded into the defect text, and position becomes the
@@ -135,7 +135,7 @@ public sealed partial class DefectEntryForm : BaseForm
                 // handling.
                 defectName = defectName + " 经手人：" + userName + "；";
                 position = "割距";
-                flag = true;
+                accepted = true;
             }
             else if (defectName.EndsWith("割边") || defectName.EndsWith("纬破") || defectName.EndsWith("边白") || defectName.EndsWith("纬白"))
             {
@@ -143,42 +143,42 @@ public sealed partial class DefectEntryForm : BaseForm
                 // that character. For example, "左割边" gives unit "边距" and name "左割".
                 unit = defectName.Substring(defectName.Length - 1) + "距";
                 defectName = defectName.Substring(0, defectName.Length - 1);
-                flag = true;
+                accepted = true;
             }
             else
             {
-                KeyCaptureDialog bwiFlagDescription = null;
+                KeyCaptureDialog defectDialog = null;
                 // "rolling_state" and "6" ask for points; "measureNew", like any other value, for a length.
                 if (CommonConfig.IsScoreOrLength == "rolling_state" || CommonConfig.IsScoreOrLength == "6")
-                    bwiFlagDescription = new KeyCaptureDialog(defectName, this.lengthLimit, Flag.BwiFlag);
+                    defectDialog = new KeyCaptureDialog(defectName, this.lengthLimit, Flag.BwiFlag);
                 else
-                    bwiFlagDescription = new KeyCaptureDialog(defectName, this.lengthLimit, Flag.ApiFlag);
-                if (bwiFlagDescription.ShowDialog() == DialogResult.OK)
+                    defectDialog = new KeyCaptureDialog(defectName, this.lengthLimit, Flag.ApiFlag);
+                if (defectDialog.ShowDialog() == DialogResult.OK)
                 {
-                    flag = true;
-                    defectName = bwiFlagDescription.bwi_flag;
-                    // In "rolling_state" only the distance text is kept, and newWidth stays 0.
+                    accepted = true;
+                    defectName = defectDialog.DefectName;
+                    // In "rolling_state" only the distance text is kept, and defectLength stays 0.
                     if (CommonConfig.IsScoreOrLength == "rolling_state")
-                        unit = bwiFlagDescription.curlyDistance;
+                        unit = defectDialog.curlyDistance;
                     // In "measureNew" (and any other value) the dialog's distance becomes the defect
                     // length and the unit stays empty. In "6" the distance is the unit and the new
                     // position is the length.
                     if (CommonConfig.IsScoreOrLength == "6")
                     {
-                        unit = bwiFlagDescription.curlyDistance;
-                        newWidth = bwiFlagDescription.newDefectPosition;
+                        unit = defectDialog.curlyDistance;
+                        defectLength = defectDialog.newDefectPosition;
                     }
                     else if (CommonConfig.IsScoreOrLength != "rolling_state")
-                        newWidth = Convert.ToDecimal(bwiFlagDescription.curlyDistance);
+                        defectLength = Convert.ToDecimal(defectDialog.curlyDistance);
                 }
             }
             // Nothing is recorded unless one branch accepted the input, so a cancelled dialog adds
             // no defect.
-            if (flag)
+            if (accepted)
             {
-                // newWidth is always passed as text, so an unset value arrives as "0" rather than
+                // defectLength is always passed as text, so an unset value arrives as "0" rather than
                 // empty.
-                AddDefectRecords(defectName, unit, newWidth.ToString(), position);
+                AddDefectRecords(defectName, unit, defectLength.ToString(), position);
             }
         }
     }
@@ -198,7 +198,7 @@ public sealed partial class DefectEntryForm : BaseForm
             int result;
             // A failed parse leaves result at 0, so unparsable text returns 0 instead of throwing.
             int.TryParse(str, out result);
-            return (Decimal)result;
+            return result;
         }
         return Decimal.Zero;
     }
@@ -206,19 +206,17 @@ public sealed partial class DefectEntryForm : BaseForm
     /// <summary>
     /// 截取字符串的前几位并追加后缀
     /// </summary>
-    /// <param name="post"></param>
-    /// <param name="num"></param>
-    /// <param name="letter"></param>
+    /// <param name="text"></param>
+    /// <param name="length"></param>
+    /// <param name="suffix"></param>
     /// <returns></returns>
-    public string TruncateText(string post, int num, string letter)
+    public string TruncateText(string text, int length, string suffix)
     {
-        if (string.IsNullOrEmpty(post))
+        if (string.IsNullOrEmpty(text))
             return string.Empty;
-        string str = string.Empty;
-        // Text no longer than num is returned unchanged with no suffix. For example, ("abc", 1,
+        // Text no longer than length is returned unchanged with no suffix. For example, ("abc", 1,
         // "") gives "a" and ("a", 1, "x") gives "a".
-        str = post.Length <= num ? post : post.Substring(0, num) + letter;
-        return str;
+        return text.Length <= length ? text : text.Substring(0, length) + suffix;
     }
 
     /// <summary>

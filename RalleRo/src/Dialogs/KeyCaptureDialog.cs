@@ -26,7 +26,7 @@ namespace RalleRo
         public KeyCaptureDialog(string defectName, decimal position, Flag flag) : base(flag.ToString())
         {
             this.flag = flag;
-            bwi_flag = defectName;
+            DefectName = defectName;
             newDefectPosition = position;
             nameBox = AddBox(defectName);
             valueBox = AddBox(string.Empty);
@@ -50,7 +50,7 @@ namespace RalleRo
 
         public string KeyText { get; set; }
 
-        public string bwi_flag { get; set; }
+        public string DefectName { get; set; }
 
         public string curlyDistance { get; set; }
 
@@ -63,7 +63,7 @@ namespace RalleRo
                 KeyText = valueBox.Text;
                 return;
             }
-            bwi_flag = nameBox.Text;
+            DefectName = nameBox.Text;
             curlyDistance = flag == Flag.BwiFlag ? valueBox.Text + "分" : valueBox.Text;
             decimal position;
             if (positionBox != null && decimal.TryParse(positionBox.Text, out position))
