@@ -419,16 +419,16 @@ public sealed partial class DefectEntryForm : BaseForm
     private void AddDefectRecords(string defect, string points, string len, string position)
     {
         // A missing or unparsable length counts as 0, which never splits.
-        double result1 = 0.0;
+        double lengthValue = 0.0;
         if (!string.IsNullOrEmpty(len))
-            double.TryParse(len, out result1);
+            double.TryParse(len, out lengthValue);
         // With splitting on, a length of 2 or more becomes one record per whole unit, and the last
         // record takes the remainder. For example, position 10 with length 3.5 gives positions 10,
         // 11, 12 and lengths 1, 1, 1.5.
-        if (CommonConfig.IsSplitDefect && result1 >= 2.0)
+        if (CommonConfig.IsSplitDefect && lengthValue >= 2.0)
         {
-            int num1 = (int)result1;
-            for (int index = 1; index <= num1; ++index)
+            int units = (int)lengthValue;
+            for (int index = 1; index <= units; ++index)
             {
                 OrderProductRollingDefectInfo defectInfo = new OrderProductRollingDefectInfo();
                 defectInfo.RollingDefectNO = this.rollingDefectNoBox.Text.ToString();
@@ -443,7 +443,7 @@ public sealed partial class DefectEntryForm : BaseForm
                 defectInfo.UserName = GlobalVars.sysUserInfo.Username;
                 // Outside 割距, the position must parse as a decimal here or Convert.ToDecimal
                 // throws.
-                defectInfo.Position = position == "割距" ? position : (Convert.ToDecimal(position) + (Decimal)(index - 1)).ToString();
+                defectInfo.Position = position == "割距" ? position : (Convert.ToDecimal(position) + (index - 1)).ToString();
                 defectInfo.PositionUnit = position == "割距" ? position : defectInfo.Position + string.Empty + this.getWidthUnit();
                 if (!string.IsNullOrEmpty(len))
                 {
@@ -456,12 +456,12 @@ public sealed partial class DefectEntryForm : BaseForm
                     }
                     if (CommonConfig.IsScoreOrLength == "6")
                     {
-                        defectInfo.DefectLength = index == num1 ? (Convert.ToDecimal(GlobalVars.GetOneDecimal(len)) - (Decimal)(index - 1)).ToString() : "1";
+                        defectInfo.DefectLength = index == units ? (Convert.ToDecimal(GlobalVars.GetOneDecimal(len)) - (index - 1)).ToString() : "1";
                         defectInfo.DefectLengthUnit = defectInfo.DefectLength + string.Empty + this.getDefectLengthUnit();
                     }
                     if (CommonConfig.IsScoreOrLength != "rolling_state" && CommonConfig.IsScoreOrLength != "6")
                     {
-                        defectInfo.DefectLength = index == num1 ? (Convert.ToDecimal(GlobalVars.GetOneDecimal(len)) - (Decimal)(index - 1)).ToString() : "1";
+                        defectInfo.DefectLength = index == units ? (Convert.ToDecimal(GlobalVars.GetOneDecimal(len)) - (index - 1)).ToString() : "1";
                         defectInfo.DefectLengthUnit = defectInfo.DefectLength + string.Empty + this.getDefectLengthUnit();
                     }
                 }
@@ -530,15 +530,15 @@ public sealed partial class DefectEntryForm : BaseForm
     /// <summary>
     /// 织疵标示
     /// </summary>
-    /// <param name="OrderProductRollingDefectInfo"></param>
-    private void AddDefectToDisplay(OrderProductRollingDefectInfo OrderProductRollingDefectInfo)
+    /// <param name="defect"></param>
+    private void AddDefectToDisplay(OrderProductRollingDefectInfo defect)
     {
         DefectData defectData = new DefectData();
-        defectData.DefectName = OrderProductRollingDefectInfo.Defects;
+        defectData.DefectName = defect.Defects;
         double startPosition;
         // A non-numeric position such as "割距" is drawn at 0.
-        defectData.StartPostion = double.TryParse(OrderProductRollingDefectInfo.Position, out startPosition) ? startPosition : 0.0;
-        defectData.Lenght = string.IsNullOrEmpty(OrderProductRollingDefectInfo.DefectLength) ? 0.0 : Convert.ToDouble(OrderProductRollingDefectInfo.DefectLength);
+        defectData.StartPostion = double.TryParse(defect.Position, out startPosition) ? startPosition : 0.0;
+        defectData.Lenght = string.IsNullOrEmpty(defect.DefectLength) ? 0.0 : Convert.ToDouble(defect.DefectLength);
         defectData.Unit = this.getstdUnit();
         defectData.color = Color.Black;
         this.defectDataList.Add(defectData);
@@ -552,11 +552,11 @@ public sealed partial class DefectEntryForm : BaseForm
     private void RenumberDefects()
     {
         // IDs are reassigned 1..n in list order, for example after a removal.
-        int num = 0;
+        int id = 0;
         foreach (OrderProductRollingDefectInfo rollingDefectInfo in this.defectItems)
         {
-            ++num;
-            rollingDefectInfo.ID = num;
+            ++id;
+            rollingDefectInfo.ID = id;
         }
     }
 
