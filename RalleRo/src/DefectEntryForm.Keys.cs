@@ -349,7 +349,7 @@ namespace RalleRo
                                 {
                                     string touch = keyDialog.KeyText;
                                     SaveRollArgument ( 0, GetPropertyName (x => rollArgument.Touch), ref touch);
-                                    editedTouch = ( touch );
+                                    editedTouch = touch;
                                 }
                                 RefreshSummaryText ( );
                                 break;
