@@ -442,7 +442,7 @@ namespace RalleRo
         /// <summary>
         /// 缎长：订单产品的卷长
         /// </summary>
-        private string getIsMetres()
+        private string getCurlyLength()
         {
             return orderProduct.CurlyLength ?? string.Empty;
         }
@@ -450,7 +450,7 @@ namespace RalleRo
         /// <summary>
         /// 缎长的单位
         /// </summary>
-        private string getCurlyLength()
+        private string getCurlyLengthUnit()
         {
             return GetLengthUnit() ?? string.Empty;
         }
