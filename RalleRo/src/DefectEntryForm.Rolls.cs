@@ -321,11 +321,11 @@ public sealed partial class DefectEntryForm : BaseForm
                 // An empty internal number falls back to the local batch-based roll number after
                 // the warning.
                 MessageBox.Show("工序类型为空或者工序类型不正确！", "通讯打印机");
-                this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber.ToString(), this.SelectedValue, referWho, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, CommonConfig.IsSupplements);
+                this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber, this.SelectedValue, referWho, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, CommonConfig.IsSupplements);
             }
         }
         else
-            this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber.ToString(), this.SelectedValue, referWho, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, CommonConfig.IsSupplements);
+            this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber, this.SelectedValue, referWho, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, CommonConfig.IsSupplements);
     }
 
     /// <summary>
@@ -431,7 +431,7 @@ public sealed partial class DefectEntryForm : BaseForm
             for (int index = 1; index <= units; ++index)
             {
                 OrderProductRollingDefectInfo defectInfo = new OrderProductRollingDefectInfo();
-                defectInfo.RollingDefectNO = this.rollingDefectNoBox.Text.ToString();
+                defectInfo.RollingDefectNO = this.rollingDefectNoBox.Text;
                 defectInfo.OrderId = this.orderProduct.OrderID;
                 defectInfo.OrderProductId = this.orderProduct.OrderProductID;
                 // IDs continue from the current list size, so they stay 1-based and sequential
@@ -478,7 +478,7 @@ public sealed partial class DefectEntryForm : BaseForm
         else
         {
             OrderProductRollingDefectInfo defectInfo = new OrderProductRollingDefectInfo();
-            defectInfo.RollingDefectNO = this.rollingDefectNoBox.Text.ToString();
+            defectInfo.RollingDefectNO = this.rollingDefectNoBox.Text;
             defectInfo.OrderId = this.orderProduct.OrderID;
             defectInfo.OrderProductId = this.orderProduct.OrderProductID;
             defectInfo.ID = this.defectItems.Count + 1;
