@@ -26,13 +26,12 @@ public sealed partial class DefectEntryForm : BaseForm
         // Each part ends with "；". 打纬 always appears and falls back to TouchDefect when
         // getBowedWeftDefect is empty. 边疵, 头疵, 注意, 批次 and 色号 are left out when empty. 缎长 and 门幅
         // are always present.
-        this.summaryBox.Text = (this.getBowedWeftDefect() != string.Empty ? "打纬:" + this.getBowedWeftDefect() + "；" : "打纬:" + this.defectNote.TouchDefect + "；") + (this.defectNote.SideColorDefect != string.Empty ? "边疵:" + this.defectNote.SideColorDefect + "；" : string.Empty) + (this.defectNote.HeadColorDefect != string.Empty ? "头疵:" + this.defectNote.HeadColorDefect + "；" : string.Empty) + (this.defectNote.NoteDefect != string.Empty ? "注意:" + this.defectNote.NoteDefect + "；" : string.Empty) + "缎长:" + this.getIsMetres() + this.getCurlyLength() + "；门幅:" + this.getWidth() + this.orderProduct.WidthUnit + "；" + (this.getBatch_No() != string.Empty ? "批次:" + this.getBatch_No() + "；" : string.Empty) + (this.getColor() != string.Empty ? "色号:" + this.getColor() + "；" : string.Empty);
+        this.summaryBox.Text = (this.getBowedWeftDefect() != string.Empty ? "打纬:" + this.getBowedWeftDefect() + "；" : "打纬:" + this.defectNote.TouchDefect + "；") + (this.defectNote.SideColorDefect != string.Empty ? "边疵:" + this.defectNote.SideColorDefect + "；" : string.Empty) + (this.defectNote.HeadColorDefect != string.Empty ? "头疵:" + this.defectNote.HeadColorDefect + "；" : string.Empty) + (this.defectNote.NoteDefect != string.Empty ? "注意:" + this.defectNote.NoteDefect + "；" : string.Empty) + "缎长:" + this.getCurlyLength() + this.getCurlyLengthUnit() + "；门幅:" + this.getWidth() + this.orderProduct.WidthUnit + "；" + (this.getBatch_No() != string.Empty ? "批次:" + this.getBatch_No() + "；" : string.Empty) + (this.getColor() != string.Empty ? "色号:" + this.getColor() + "；" : string.Empty);
         // The buyer's fixed length is appended only when IsSetBuyLength is on, using the order
         // unit rather than the width unit.
         if (CommonConfig.IsSetBuyLength)
         {
-            TextBox box = this.summaryBox;
-            box.Text = box.Text + "购方定长:" + this.buyLength + this.orderProduct.Unit + "；";
+            this.summaryBox.Text += "购方定长:" + this.buyLength + this.orderProduct.Unit + "；";
         }
         if (this.summaryBox.Text != string.Empty)
             this.summaryBox.Visible = true;
@@ -45,13 +44,13 @@ public sealed partial class DefectEntryForm : BaseForm
     {
         try
         {
-            DateTime now1 = DateTime.Now;
-            bool flag = false;
+            DateTime startTime = DateTime.Now;
+            bool confirmed = false;
             // "unload_frist" switches rolls only after the start-work dialog is confirmed. "6" and
             // "unload" switch without asking.
             if (CommonConfig.IsImmediatelyNext == "unload_frist" && new MessageDialog(Flag.startWork).ShowDialog() == DialogResult.OK)
-                flag = true;
-            if (flag || CommonConfig.IsImmediatelyNext == "6" || CommonConfig.IsImmediatelyNext == "unload")
+                confirmed = true;
+            if (confirmed || CommonConfig.IsImmediatelyNext == "6" || CommonConfig.IsImmediatelyNext == "unload")
             {
                 // Reset, then prepare, then save. SaveRollNo runs last so lastRollNo is fetched
                 // for the roll that was just prepared.
@@ -60,17 +59,15 @@ public sealed partial class DefectEntryForm : BaseForm
                 this.SaveRollNo(false);
                 // The new roll's arguments keep the batch and machine numbers, as the batch (F4) and
                 // machine (F11) commands save them; machineNoBox shows the roll number, as after F4.
-                string rollNo;
                 string memberName = this.GetMemberName((string q) => this.rollArgument.BatchNo_RollNo);
                 this.UpdateArgument(0, memberName, ref this.BatchNo);
-                rollNo = this.lastRollNo.ToString();
                 memberName = this.GetMemberName((string q) => this.rollArgument.MachineNo);
                 this.UpdateArgument(0, memberName, ref this.MachineNo);
-                this.machineNoBox.Text = rollNo;
+                this.machineNoBox.Text = this.lastRollNo;
                 // The elapsed time covers the whole reset and roll-number fetch and is written to
                 // the system log.
-                TimeSpan timeSpan = DateTime.Now - now1;
-                LogTool.WriteSysLog(string.Format("固化数据耗时:{0}", (object)timeSpan));
+                TimeSpan elapsed = DateTime.Now - startTime;
+                LogTool.WriteSysLog(string.Format("固化数据耗时:{0}", elapsed));
             }
         }
         catch (Exception ex)
@@ -115,7 +112,7 @@ public sealed partial class DefectEntryForm : BaseForm
     /// </summary>
     public void SubmitDefect(string defectAlias, string position)
     {
-        OrderDefectOrdersInfo orderDefectOrdersInfo = ((IEnumerable<OrderDefectOrdersInfo>)GlobalVars.orderDefectList).Where<OrderDefectOrdersInfo>(c => c.DefectAlias == defectAlias).FirstOrDefault<OrderDefectOrdersInfo>();
+        OrderDefectOrdersInfo orderDefectOrdersInfo = GlobalVars.orderDefectList.Where(c => c.DefectAlias == defectAlias).FirstOrDefault();
         string userName = string.Empty;
         if (orderDefectOrdersInfo != null)
         {
@@ -129,8 +126,8 @@ public sealed partial class DefectEntryForm : BaseForm
             }
             string defectName = orderDefectOrdersInfo.DefectName;
             string unit = string.Empty;
-            Decimal newWidth = 0M;
-            bool flag = false;
+            Decimal defectLength = 0M;
+            bool accepted = false;
             if (userName != string.Empty && defectName == "割距")
             {
                 // The handler name is folded into the defect text, and position becomes the
@@ -138,7 +135,7 @@ public sealed partial class DefectEntryForm : BaseForm
                 // handling.
                 defectName = defectName + " 经手人：" + userName + "；";
                 position = "割距";
-                flag = true;
+                accepted = true;
             }
             else if (defectName.EndsWith("割边") || defectName.EndsWith("纬破") || defectName.EndsWith("边白") || defectName.EndsWith("纬白"))
             {
@@ -146,42 +143,42 @@ public sealed partial class DefectEntryForm : BaseForm
                 // that character. For example, "左割边" gives unit "边距" and name "左割".
                 unit = defectName.Substring(defectName.Length - 1) + "距";
                 defectName = defectName.Substring(0, defectName.Length - 1);
-                flag = true;
+                accepted = true;
             }
             else
             {
-                KeyCaptureDialog bwiFlagDescription = null;
+                KeyCaptureDialog defectDialog = null;
                 // "rolling_state" and "6" ask for points; "measureNew", like any other value, for a length.
                 if (CommonConfig.IsScoreOrLength == "rolling_state" || CommonConfig.IsScoreOrLength == "6")
-                    bwiFlagDescription = new KeyCaptureDialog(defectName, this.lengthLimit, Flag.BwiFlag);
+                    defectDialog = new KeyCaptureDialog(defectName, this.lengthLimit, Flag.BwiFlag);
                 else
-                    bwiFlagDescription = new KeyCaptureDialog(defectName, this.lengthLimit, Flag.ApiFlag);
-                if (bwiFlagDescription.ShowDialog() == DialogResult.OK)
+                    defectDialog = new KeyCaptureDialog(defectName, this.lengthLimit, Flag.ApiFlag);
+                if (defectDialog.ShowDialog() == DialogResult.OK)
                 {
-                    flag = true;
-                    defectName = bwiFlagDescription.bwi_flag;
-                    // In "rolling_state" only the distance text is kept, and newWidth stays 0.
+                    accepted = true;
+                    defectName = defectDialog.DefectName;
+                    // In "rolling_state" only the distance text is kept, and defectLength stays 0.
                     if (CommonConfig.IsScoreOrLength == "rolling_state")
-                        unit = bwiFlagDescription.curlyDistance;
+                        unit = defectDialog.curlyDistance;
                     // In "measureNew" (and any other value) the dialog's distance becomes the defect
                     // length and the unit stays empty. In "6" the distance is the unit and the new
                     // position is the length.
                     if (CommonConfig.IsScoreOrLength == "6")
                     {
-                        unit = bwiFlagDescription.curlyDistance;
-                        newWidth = bwiFlagDescription.newDefectPosition;
+                        unit = defectDialog.curlyDistance;
+                        defectLength = defectDialog.newDefectPosition;
                     }
                     else if (CommonConfig.IsScoreOrLength != "rolling_state")
-                        newWidth = Convert.ToDecimal(bwiFlagDescription.curlyDistance);
+                        defectLength = Convert.ToDecimal(defectDialog.curlyDistance);
                 }
             }
             // Nothing is recorded unless one branch accepted the input, so a cancelled dialog adds
             // no defect.
-            if (flag)
+            if (accepted)
             {
-                // newWidth is always passed as text, so an unset value arrives as "0" rather than
+                // defectLength is always passed as text, so an unset value arrives as "0" rather than
                 // empty.
-                AddDefectRecords(defectName, unit, newWidth.ToString(), position);
+                AddDefectRecords(defectName, unit, defectLength.ToString(), position);
             }
         }
     }
@@ -201,7 +198,7 @@ public sealed partial class DefectEntryForm : BaseForm
             int result;
             // A failed parse leaves result at 0, so unparsable text returns 0 instead of throwing.
             int.TryParse(str, out result);
-            return (Decimal)result;
+            return result;
         }
         return Decimal.Zero;
     }
@@ -209,19 +206,17 @@ public sealed partial class DefectEntryForm : BaseForm
     /// <summary>
     /// 截取字符串的前几位并追加后缀
     /// </summary>
-    /// <param name="post"></param>
-    /// <param name="num"></param>
-    /// <param name="letter"></param>
+    /// <param name="text"></param>
+    /// <param name="length"></param>
+    /// <param name="suffix"></param>
     /// <returns></returns>
-    public string TruncateText(string post, int num, string letter)
+    public string TruncateText(string text, int length, string suffix)
     {
-        if (string.IsNullOrEmpty(post))
+        if (string.IsNullOrEmpty(text))
             return string.Empty;
-        string str = string.Empty;
-        // Text no longer than num is returned unchanged with no suffix. For example, ("abc", 1,
+        // Text no longer than length is returned unchanged with no suffix. For example, ("abc", 1,
         // "") gives "a" and ("a", 1, "x") gives "a".
-        str = post.Length <= num ? post : post.Substring(0, num) + letter;
-        return str;
+        return text.Length <= length ? text : text.Substring(0, length) + suffix;
     }
 
     /// <summary>
@@ -326,11 +321,11 @@ public sealed partial class DefectEntryForm : BaseForm
                 // An empty internal number falls back to the local batch-based roll number after
                 // the warning.
                 MessageBox.Show("工序类型为空或者工序类型不正确！", "通讯打印机");
-                this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber.ToString(), this.SelectedValue, referWho, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, CommonConfig.IsSupplements);
+                this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber, this.SelectedValue, referWho, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, CommonConfig.IsSupplements);
             }
         }
         else
-            this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber.ToString(), this.SelectedValue, referWho, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, CommonConfig.IsSupplements);
+            this.lastRollNo = this.productRolling.GetOrderProductRollNoByBatchNo(this.orderProduct.OrderProductID.ToString(), this.orderProduct.OrderNum == null ? string.Empty : this.orderProduct.OrderNum, this.orderProduct.ProductNumber == null ? string.Empty : this.orderProduct.ProductNumber, this.SelectedValue, referWho, ApplicationUtils.RollNoRule, this.orderProduct.ProductName, this.orderProduct.Color, CommonConfig.IsSupplements);
     }
 
     /// <summary>
@@ -424,19 +419,19 @@ public sealed partial class DefectEntryForm : BaseForm
     private void AddDefectRecords(string defect, string points, string len, string position)
     {
         // A missing or unparsable length counts as 0, which never splits.
-        double result1 = 0.0;
+        double lengthValue = 0.0;
         if (!string.IsNullOrEmpty(len))
-            double.TryParse(len, out result1);
+            double.TryParse(len, out lengthValue);
         // With splitting on, a length of 2 or more becomes one record per whole unit, and the last
         // record takes the remainder. For example, position 10 with length 3.5 gives positions 10,
         // 11, 12 and lengths 1, 1, 1.5.
-        if (CommonConfig.IsSplitDefect && result1 >= 2.0)
+        if (CommonConfig.IsSplitDefect && lengthValue >= 2.0)
         {
-            int num1 = (int)result1;
-            for (int index = 1; index <= num1; ++index)
+            int units = (int)lengthValue;
+            for (int index = 1; index <= units; ++index)
             {
                 OrderProductRollingDefectInfo defectInfo = new OrderProductRollingDefectInfo();
-                defectInfo.RollingDefectNO = this.rollingDefectNoBox.Text.ToString();
+                defectInfo.RollingDefectNO = this.rollingDefectNoBox.Text;
                 defectInfo.OrderId = this.orderProduct.OrderID;
                 defectInfo.OrderProductId = this.orderProduct.OrderProductID;
                 // IDs continue from the current list size, so they stay 1-based and sequential
@@ -448,7 +443,7 @@ public sealed partial class DefectEntryForm : BaseForm
                 defectInfo.UserName = GlobalVars.sysUserInfo.Username;
                 // Outside 割距, the position must parse as a decimal here or Convert.ToDecimal
                 // throws.
-                defectInfo.Position = position == "割距" ? position : (Convert.ToDecimal(position) + (Decimal)(index - 1)).ToString();
+                defectInfo.Position = position == "割距" ? position : (Convert.ToDecimal(position) + (index - 1)).ToString();
                 defectInfo.PositionUnit = position == "割距" ? position : defectInfo.Position + string.Empty + this.getWidthUnit();
                 if (!string.IsNullOrEmpty(len))
                 {
@@ -461,12 +456,12 @@ public sealed partial class DefectEntryForm : BaseForm
                     }
                     if (CommonConfig.IsScoreOrLength == "6")
                     {
-                        defectInfo.DefectLength = index == num1 ? (Convert.ToDecimal(GlobalVars.GetOneDecimal(len)) - (Decimal)(index - 1)).ToString() : "1";
+                        defectInfo.DefectLength = index == units ? (Convert.ToDecimal(GlobalVars.GetOneDecimal(len)) - (index - 1)).ToString() : "1";
                         defectInfo.DefectLengthUnit = defectInfo.DefectLength + string.Empty + this.getDefectLengthUnit();
                     }
                     if (CommonConfig.IsScoreOrLength != "rolling_state" && CommonConfig.IsScoreOrLength != "6")
                     {
-                        defectInfo.DefectLength = index == num1 ? (Convert.ToDecimal(GlobalVars.GetOneDecimal(len)) - (Decimal)(index - 1)).ToString() : "1";
+                        defectInfo.DefectLength = index == units ? (Convert.ToDecimal(GlobalVars.GetOneDecimal(len)) - (index - 1)).ToString() : "1";
                         defectInfo.DefectLengthUnit = defectInfo.DefectLength + string.Empty + this.getDefectLengthUnit();
                     }
                 }
@@ -483,7 +478,7 @@ public sealed partial class DefectEntryForm : BaseForm
         else
         {
             OrderProductRollingDefectInfo defectInfo = new OrderProductRollingDefectInfo();
-            defectInfo.RollingDefectNO = this.rollingDefectNoBox.Text.ToString();
+            defectInfo.RollingDefectNO = this.rollingDefectNoBox.Text;
             defectInfo.OrderId = this.orderProduct.OrderID;
             defectInfo.OrderProductId = this.orderProduct.OrderProductID;
             defectInfo.ID = this.defectItems.Count + 1;
@@ -535,15 +530,15 @@ public sealed partial class DefectEntryForm : BaseForm
     /// <summary>
     /// 织疵标示
     /// </summary>
-    /// <param name="OrderProductRollingDefectInfo"></param>
-    private void AddDefectToDisplay(OrderProductRollingDefectInfo OrderProductRollingDefectInfo)
+    /// <param name="defect"></param>
+    private void AddDefectToDisplay(OrderProductRollingDefectInfo defect)
     {
         DefectData defectData = new DefectData();
-        defectData.DefectName = OrderProductRollingDefectInfo.Defects;
+        defectData.DefectName = defect.Defects;
         double startPosition;
         // A non-numeric position such as "割距" is drawn at 0.
-        defectData.StartPostion = double.TryParse(OrderProductRollingDefectInfo.Position, out startPosition) ? startPosition : 0.0;
-        defectData.Lenght = string.IsNullOrEmpty(OrderProductRollingDefectInfo.DefectLength) ? 0.0 : Convert.ToDouble(OrderProductRollingDefectInfo.DefectLength);
+        defectData.StartPostion = double.TryParse(defect.Position, out startPosition) ? startPosition : 0.0;
+        defectData.Lenght = string.IsNullOrEmpty(defect.DefectLength) ? 0.0 : Convert.ToDouble(defect.DefectLength);
         defectData.Unit = this.getstdUnit();
         defectData.color = Color.Black;
         this.defectDataList.Add(defectData);
@@ -557,11 +552,11 @@ public sealed partial class DefectEntryForm : BaseForm
     private void RenumberDefects()
     {
         // IDs are reassigned 1..n in list order, for example after a removal.
-        int num = 0;
+        int id = 0;
         foreach (OrderProductRollingDefectInfo rollingDefectInfo in this.defectItems)
         {
-            ++num;
-            rollingDefectInfo.ID = num;
+            ++id;
+            rollingDefectInfo.ID = id;
         }
     }
 
