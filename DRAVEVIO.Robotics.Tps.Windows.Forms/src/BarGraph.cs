@@ -243,7 +243,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms {
                     ReCreateImage(g, ClientRectangle);
                 }
                 finally {
-                    if (g != null)((IDisposable)g).Dispose();
+                    if (g != null) g.Dispose();
                 }
             }
 

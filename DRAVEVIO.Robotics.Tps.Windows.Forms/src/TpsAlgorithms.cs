@@ -50,7 +50,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 					height = size.Height;
 					item = new MeasureStringItem(text,size);
 					textArr.Add(item);
-					return new SizeF((float)width, (float)height);
+					return new SizeF(width, height);
 
 				}
 
@@ -87,7 +87,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 							item = new MeasureStringItem(text,size);
 							textArr.Clear();
 							textArr.Add(item);
-							return new SizeF((float)width, (float)height);
+							return new SizeF(width, height);
 							
 						}
 						// size was measured on the probed prefix; the line kept may be shorter.
@@ -102,7 +102,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 					height += size.Height;
 				}
 				
-				size = new SizeF((float)width, (float)height);
+				size = new SizeF(width, height);
 			}
 			catch (Exception e)
 			{
@@ -332,7 +332,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 				arrIdx = 0;
 				// Reduced here and again inside TruncateSingleString, so each piece fits width -
 				// 20. Pieces are cut by character count, not at spaces.
-				width = (int)(width-EXTRA_WIDTH);
+				width = width-EXTRA_WIDTH;
 
 				if(g.MeasureString(s,f).Width<width)
 				{
