@@ -523,8 +523,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
                             rect.Width = menuItemRect.Width - (int)_imageSize.Width;
                             rect.Height = menuItemRect.Height;
 
-                            SizeF size = new SizeF();
-                            size = g.MeasureString(item.Text, this.Font);
+                            SizeF size = g.MeasureString(item.Text, this.Font);
 
                             g.DrawString(item.Text, this.Font, _solidBrush, rect.X + (rect.Width - size.Width) / 2, rect.Y + (rect.Height - size.Height) / 2);
 

@@ -287,7 +287,6 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
     {
       try
       {
-      	int h= TextOffset;
       	_temporaryTitle = _completeTitle;   // _completeTitle is original text of title when _pnlTitle.Text has been truncaed
 				
 				Graphics g = CreateGraphics();			
@@ -295,7 +294,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 				// title does nothing.
 				if(Text.EndsWith("."))
 				{
-					_strTitleArr = _tpsAlg.SplitString(_temporaryTitle, TpsFont.CaptionFont, g, Width - h);
+					_strTitleArr = _tpsAlg.SplitString(_temporaryTitle, TpsFont.CaptionFont, g, Width - TextOffset);
 					_drawExtendedTitle = true; 
 					// Clearing the title stops the shortened text from being drawn underneath the
 					// wrapped lines.

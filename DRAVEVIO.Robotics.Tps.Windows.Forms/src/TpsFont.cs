@@ -76,7 +76,6 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 				_fontFamilySel = _defaultFontFamily;
 			
 				TpsCultureInfo.Changed += new TpsCultureInfoEventHandler(TpsCultureInfo_Changed);
-				TpsResourceManager ds = new TpsResourceManager();
 				SetFont(TpsCultureInfo.GetLanguage());				
 			}		
 			catch (Exception ex)
