@@ -36,10 +36,10 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
             set
             {
                 String selectedValue = HelperConverter.ConvertStringFromRAB(value);
-                String selectedValue2 = HelperConverter.GetStringValue(_selectedValue);
+                String currentValue = HelperConverter.GetStringValue(_selectedValue);
                 // Both sides are compared as strings, so a value equal in text to the current one
                 // causes no search and no index change.
-                if (selectedValue != selectedValue2)
+                if (selectedValue != currentValue)
                 {
                     for (int i = 0; i < Items.Count; i++)
                     {

@@ -30,10 +30,10 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
             {
                 try
                 {
-                    object tmp = this.List[index];
+                    object current = this.List[index];
                     // Assigning the same instance does nothing; assigning null removes the entry
                     // and shortens the collection by one.
-                    if (tmp != value)
+                    if (current != value)
                     {
                         // The new sub-item goes in behind the old one before that is removed, so a
                         // row of one sub-item is never empty and gets no placeholder; removing runs

@@ -124,25 +124,25 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
             Rectangle rect = new Rectangle(_menuStartPoint.X, _menuStartPoint.Y, 0, 0);
             try
             {
-                SizeF tmpSize = new SizeF();
+                SizeF textSize = new SizeF();
                 int separatorCount = 0;
 
                 for (int i = 0; i < _menu.MenuItems.Count; i++)
                 {
-                    tmpSize = g.MeasureString(_menu.MenuItems[i].Text, this.Font);
+                    textSize = g.MeasureString(_menu.MenuItems[i].Text, this.Font);
                     // Scale the measured text size on platforms other than Windows CE.
                     if (System.Environment.OSVersion.Platform != PlatformID.WinCE)
                     {
-                        tmpSize.Height *= (float)(.90);
-                        tmpSize.Width *= (float)(.94);
+                        textSize.Height *= (float)(.90);
+                        textSize.Width *= (float)(.94);
                     }
-                    if ((int)tmpSize.Width > rect.Width)
+                    if ((int)textSize.Width > rect.Width)
                     {
-                        rect.Width = (int)tmpSize.Width;
+                        rect.Width = (int)textSize.Width;
                     }
-                    if (tmpSize.Height > rect.Height)
+                    if (textSize.Height > rect.Height)
                     {
-                        rect.Height = (int)tmpSize.Height;
+                        rect.Height = (int)textSize.Height;
                     }
 
                     // Separators are counted so they later get padding height instead of a full
@@ -447,8 +447,8 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
                             // dispose; white pixels are transparent.
                             if (_checkMark == null)
                             {
-                                TpsResourceManager resu = new TpsResourceManager();
-                                _checkMark = new Bitmap(resu.GetImage("checkmark.bmp"));
+                                TpsResourceManager resources = new TpsResourceManager();
+                                _checkMark = new Bitmap(resources.GetImage("checkmark.bmp"));
                                 _imageAttribute = new System.Drawing.Imaging.ImageAttributes();
                                 _imageAttribute.SetColorKey(Color.White, Color.White);
                             }

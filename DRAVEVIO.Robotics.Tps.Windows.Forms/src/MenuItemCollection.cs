@@ -36,10 +36,10 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
             {
                 try
                 {
-                    object tmp = this.List[index];
+                    object current = this.List[index];
                     // Assigning the same instance does nothing; null removes the entry, raising
                     // Change once for the removal.
-                    if (tmp != value)
+                    if (current != value)
                     {
                         this.List.RemoveAt(index);
 

@@ -342,10 +342,10 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
       get 
       {
         // Four pixels of left margin, plus the icon width when an icon is set: 4 without, 20 with.
-        int util = 4;
+        int offset = 4;
       	if (Icon != null)
-          util += ImageSize;
-        return util;
+          offset += ImageSize;
+        return offset;
       } 
     }
 
