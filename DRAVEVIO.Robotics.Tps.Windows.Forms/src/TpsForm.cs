@@ -214,11 +214,11 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
     {  
       // Check to make sure close is possible. This runs any onclosing functions that might prevent
       // a close.
-      bool forceClose = CanClose();
+      bool canClose = CanClose();
      
       // CanClose returns false when a handler cancels or a close is already in progress, and then
       // Closed is not raised.
-      if (forceClose)
+      if (canClose)
       {
         try
         {
@@ -283,7 +283,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
    
     private bool CanClose()
     {
-      bool forceClose = false;
+      bool canClose = false;
      
       try
       {
@@ -301,7 +301,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
               OnClosing(ce);
 
               if (!ce.Cancel)
-                forceClose = true;
+                canClose = true;
             }
             finally
             {
@@ -322,7 +322,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 				ExceptionHandler.GenerateException(this, "CanClose", ex);
       }
 
-      return forceClose;
+      return canClose;
     }
     #endregion private methods
     
