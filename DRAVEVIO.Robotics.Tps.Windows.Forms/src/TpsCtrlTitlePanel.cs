@@ -17,7 +17,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
     /// Height of one title row; the collapsed caption is this tall and the expanded caption grows
     /// by this much per wrapped line.
     /// </summary>
-    private const int _heightOfForm = 24; 
+    private const int TitleRowHeight = 24; 
     /// <summary>
     /// FormAppearance reads true only while BackColor equals this exact color, so setting any other
     /// caption color turns it off.
@@ -205,9 +205,9 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
     {
       if (_drawExtendedTitle)
       {
-      	// Grows the strip to one _heightOfForm row per wrapped line, e.g. three lines give 72
+      	// Grows the strip to one TitleRowHeight row per wrapped line, e.g. three lines give 72
       	// pixels; mouse up restores 24.
-      	Height = _strTitleArr.Length * _heightOfForm; // drawing rect to add when long title
+      	Height = _strTitleArr.Length * TitleRowHeight; // drawing rect to add when long title
         this.BringToFront();
         e.Graphics.FillRectangle(Brushes.White, 0, 0, this.Width, this.Height);
       }
@@ -272,7 +272,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
       	{
       		// Each wrapped line is drawn 20 pixels below the one before, starting 3 pixels from
       		// the top.
-      		e.Graphics.DrawString(str, TpsFont.CaptionFont, _brushForeColor, TextOffset, titleRowNumber * (_heightOfForm - 4) + 3); //3 -> some glide on text when editing rows
+      		e.Graphics.DrawString(str, TpsFont.CaptionFont, _brushForeColor, TextOffset, titleRowNumber * (TitleRowHeight - 4) + 3); //3 -> some glide on text when editing rows
           titleRowNumber++;
       	}
       }
@@ -324,7 +324,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
 					Title = _temporaryTitle;  // to see _pnlTitle.Text once again when form height is narrowing
 					// Back to one row and behind sibling controls, undoing the BringToFront done
 					// while painting.
-					Size = new Size(Width, _heightOfForm);
+					Size = new Size(Width, TitleRowHeight);
 					SendToBack();
 					Invalidate();
 				}
@@ -379,7 +379,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
     #region Initialize Component
     private void InitializeComponent()
     {
-    	Size = new Size(639, _heightOfForm);
+    	Size = new Size(639, TitleRowHeight);
     	
       MouseDown += new MouseEventHandler(OnMouseDown);
       MouseUp   += new MouseEventHandler(OnMouseUp); 
