@@ -93,16 +93,16 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
         #endregion
 
         #region event handlers
-        private PropertyChangedEventHandler eventHandler;
+        private PropertyChangedEventHandler _propertyChanged;
         public event PropertyChangedEventHandler PropertyChanged
         {
             add
             {
-                eventHandler += value;
+                _propertyChanged += value;
             }
             remove
             {
-                eventHandler -= value;
+                _propertyChanged -= value;
             }
         }
 
@@ -110,7 +110,7 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms
         {
             // Copying to a local keeps an unsubscribe between the null check and the call from
             // invoking null.
-            PropertyChangedEventHandler handler = eventHandler;
+            PropertyChangedEventHandler handler = _propertyChanged;
             if (handler != null)
             {
                 handler(this, e);
