@@ -237,13 +237,9 @@ namespace DRAVEVIO.Robotics.Tps.Windows.Forms {
 
             // if dirty, redraw everything
             if (m_dirty) {
-                Graphics g = Graphics.FromImage(m_bitmapDlbBuf);
-                try {
+                using (Graphics g = Graphics.FromImage(m_bitmapDlbBuf)) {
                     m_dirty = false;
                     ReCreateImage(g, ClientRectangle);
-                }
-                finally {
-                    if (g != null) g.Dispose();
                 }
             }
 
