@@ -119,11 +119,10 @@ namespace ConfigControl
             this.Unit = _Unit;
            this.NumberOnly = DateTime.Now.ToString("yyMMddHHmmssfff");
             ExcatLenght = _ExcatLenght;
-            String ptemp;
-            txtProductName.Text=ptemp= this.ProductsName = "";
-            txtProductNumber.Text=ptemp= this.ProductNumber ="";
-            txtOldLehght.Text=ptemp= this.OldLehght = "";
-            txtRemark.Text=ptemp=  this.Remark = "";
+            txtProductName.Text = this.ProductsName = "";
+            txtProductNumber.Text = this.ProductNumber = "";
+            txtOldLehght.Text = this.OldLehght = "";
+            txtRemark.Text = this.Remark = "";
 
            setKey(Key1, Key2);
         }
