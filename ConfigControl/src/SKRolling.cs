@@ -204,50 +204,45 @@ namespace ConfigControl
         }
         private void SaveOpert()
         {
-            bool flag = true;
+            bool valid = true;
             if (this.machinNumber != "")
             {
                 if (this.ExcatLenght != "")
                 {
-                    double num = 0.0;
-                    bool flag2 = !double.TryParse(this.ExcatLenght, out num);
-                    if (flag2)
+                    double length = 0.0;
+                    if (!double.TryParse(this.ExcatLenght, out length))
                     {
-                        flag = false;
+                        valid = false;
                         MessageBox.Show("米数获取异常");
                     }
-                    else
+                    else if (length <= 0.0)
                     {
-                        bool flag3 = num <= 0.0;
-                        if (flag3)
-                        {
-                            flag = false;
-                            MessageBox.Show("米数必须大于0");
-                        }
+                        valid = false;
+                        MessageBox.Show("米数必须大于0");
                     }
                 }
                 else
                 {
-                    flag = false;
+                    valid = false;
                     MessageBox.Show("米数不能为空");
                 }
                 if (string.IsNullOrEmpty(this.ProductsName))
                 {
-                    flag = false;
+                    valid = false;
                     MessageBox.Show("PO号不能为空");
                 }
                 if (this.ProductNumber == "")
                 {
-                    flag = false;
+                    valid = false;
                     MessageBox.Show("货号不能为空");
                 }
             }
             else
             {
                 MessageBox.Show("系统错误：机台号为空");
-                flag = false;
+                valid = false;
             }
-            if (flag)
+            if (valid)
             {
                 SaveEvent(true,autoPrint.Checked, this);
             }
