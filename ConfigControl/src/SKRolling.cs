@@ -248,7 +248,7 @@ namespace ConfigControl
             }
         }
 
-        private void button1_Click(object sender, System.EventArgs e)
+        private void NextBT_Click(object sender, System.EventArgs e)
         {
             NumberOnly = DateTime.Now.ToString("yyMMddHHmmssfff");
             txtExcatLenght.Text = "0";
@@ -363,7 +363,7 @@ namespace ConfigControl
             this.NextBT.Text = "下一卷";
             this.NextBT.UseVisualStyleBackColor = true;
             this.NextBT.Visible = false;
-            this.NextBT.Click += new EventHandler(this.button1_Click);
+            this.NextBT.Click += new EventHandler(this.NextBT_Click);
             // 
             // txtProductNumber
             // 
