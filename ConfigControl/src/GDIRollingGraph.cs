@@ -363,11 +363,11 @@ namespace ConfigControl
         {
             int X1 = (int)(WWidth * (StartPostion - Min) / (Max - Min)) + WLeft;
             int X2 = (int)(WWidth * ((StartPostion + Lenght) - Min) / (Max - Min)) + WLeft;
-            int Y1 = WTop + (int)(WHeight / 2);
+            int Y1 = WTop + WHeight / 2;
             int Tx = WTop - 15;
             int Tz = WTop;
-            int Ty = WTop + (int)WHeight + 15;
-            int Tz2 = WTop + (int)WHeight;
+            int Ty = WTop + WHeight + 15;
+            int Tz2 = WTop + WHeight;
             Point p = new Point(X1, Y1);
             Point p2 = new Point(X2, Y1);
             Point p1 = new Point(X1, Tx);
@@ -389,8 +389,8 @@ namespace ConfigControl
             int Y2_1 = WTop + (int)(WHeight * Y2 / RWidth);
             int Tx = WTop - 15;
             int Tz = WTop;
-            int Ty = WTop + (int)WHeight + 15;
-            int Tz2 = WTop + (int)WHeight;
+            int Ty = WTop + WHeight + 15;
+            int Tz2 = WTop + WHeight;
             Point p = new Point(X, Y);
             Point p2 = new Point(X2_1, Y2_1);
             Point p1 = new Point(X, Tx);
@@ -412,8 +412,8 @@ namespace ConfigControl
             int Y1_1 = WTop + (int)(WHeight * Y1 / RWidth);
             int Tx = WTop - 15;
             int Tz = WTop;
-            int Ty = WTop + (int)WHeight + 15;
-            int Tz2 = WTop + (int)WHeight;
+            int Ty = WTop + WHeight + 15;
+            int Tz2 = WTop + WHeight;
             Point p1 = new Point(X, Y);
             Point p2 = new Point(X1_1, Y1_1);
             Point p3 = new Point(X1_1, Tx);
@@ -433,8 +433,8 @@ namespace ConfigControl
             int Y1 = WTop + (int)(WHeight * Y / RWidth);
             int Tx = WTop - 15;
             int Tz = WTop;
-            int Ty = WTop + (int)WHeight + 15;
-            int Tz2 = WTop + (int)WHeight;
+            int Ty = WTop + WHeight + 15;
+            int Tz2 = WTop + WHeight;
             Point p = new Point(X1, Tx);
             Point p1 = new Point(X1, Tz);
             Point p2 = new Point(X1, Tz2);

@@ -214,11 +214,11 @@ namespace ConfigControl
         {
             int X1 = (int)(WWidth * (StartPostion - Min) / (Max - Min)) + WLeft;
             int X2 = (int)(WWidth * ((StartPostion + Lenght) - Min) / (Max - Min)) + WLeft;
-            int Y1 = WTop + (int)(WHeight / 2);
+            int Y1 = WTop + WHeight / 2;
             int Tx = WTop - 15;
             int Tz = WTop;
-            int Ty = WTop + (int)WHeight + 15;
-            int Tz2 = WTop + (int)WHeight;
+            int Ty = WTop + WHeight + 15;
+            int Tz2 = WTop + WHeight;
             Point p = new Point(X1, Y1);
             Point p2 = new Point(X2, Y1);
             Point p1 = new Point(X1, Tx);
