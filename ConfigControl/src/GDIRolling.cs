@@ -209,14 +209,14 @@ namespace ConfigControl
         private Point[] GetPoint(double StartPostion, double Lenght, double AllLenght)
         {
             int X = (int)(WWidth * (StartPostion / AllLenght)) + WLeft;
-            int Y3 = (int)(WWidth * ((StartPostion + Lenght) / AllLenght)) + WLeft;
+            int X2 = (int)(WWidth * ((StartPostion + Lenght) / AllLenght)) + WLeft;
             int Y = WTop + WHeight / 2;
             int Y1 = WTop - 15;
             int Y4 = WTop;
             int Y2 = WTop + WHeight + 15;
             int Y5 = WTop + WHeight;
             Point point = new Point(X, Y);
-            Point point1 = new Point(Y3, Y);
+            Point point1 = new Point(X2, Y);
             Point point2 = new Point(X, Y1);
             Point point3 = new Point(X, Y4);
             Point point4 = new Point(X, Y5);
