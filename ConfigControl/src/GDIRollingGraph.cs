@@ -239,8 +239,7 @@ namespace ConfigControl
                             Point[] line_p = GetPoint(line.StartX, line.StartY, line.EndX, line.EndY, def.RollingWidth, _Min, _Max);
                             // Entries 4 and 5 are the start and end of the line.
                             g.DrawLine(pen_D, line_p[4], line_p[5]);
-                            Point[] p3 = new Point[] { line_p[0], line_p[1], line_p[2], line_p[3], line_p[4] };
-                            p = p3;
+                            p = new Point[] { line_p[0], line_p[1], line_p[2], line_p[3], line_p[4] };
                             #endregion
                             break;
                         case GraphType.Circle:
@@ -251,8 +250,7 @@ namespace ConfigControl
                             // centre, so width and height are twice their offset. X and Y scale
                             // differently, so the circle is drawn as an ellipse.
                             g.DrawEllipse(pen_D, circle_p[5].X, circle_p[5].Y, (circle_p[4].X - circle_p[5].X) * 2, (circle_p[4].Y - circle_p[5].Y) * 2);
-                            Point[] p4 = new Point[] { circle_p[0], circle_p[1], circle_p[2], circle_p[3], circle_p[4] };
-                            p = p4;
+                            p = new Point[] { circle_p[0], circle_p[1], circle_p[2], circle_p[3], circle_p[4] };
                             #endregion
                             break;
                         case GraphType.Polygon:
@@ -261,8 +259,7 @@ namespace ConfigControl
                             // The marker is anchored at the centre of the polygon's bounding box.
                             List<Point>[] polygon_p = GetPoint(polygon.PointF, polygon.MinX + (polygon.MaxX - polygon.MinX) / 2, polygon.MinY + (polygon.MaxY - polygon.MinY) / 2, def.RollingWidth, _Min, _Max);
                             g.DrawPolygon(pen_D, polygon_p[1].ToArray());
-                            Point[] p5 = polygon_p[0].ToArray();
-                            p = p5;
+                            p = polygon_p[0].ToArray();
                             #endregion
                             break;
                     }
