@@ -127,7 +127,6 @@ namespace ConfigControl
             // The scale length is the first key rounded up to a multiple of 10: 20 stays 20, 23.5
             // gives 30, and 0 or an empty dictionary gives 10.
             int AllLenght = maxValue(list.FirstOrDefault().Key);
-            int count = WWidth / AllLenght;
             for (int i = 0; i <= AllLenght; i++)
             {
                 // Multiplying before dividing keeps integer rounding to one step: width 640,
