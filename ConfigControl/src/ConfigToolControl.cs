@@ -59,7 +59,7 @@ namespace ConfigControl
                 _FileName = value;
                 // The name must contain a dot, and only the text between the first and second dot
                 // counts: "a.xml" gives XML, "a.b.xml" gives None.
-                switch (_FileName.Split('.')[1].ToString().ToUpper())
+                switch (_FileName.Split('.')[1].ToUpper())
                 {
                     case "XML":
                         fileType = FileType.XML;
