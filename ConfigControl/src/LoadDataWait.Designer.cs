@@ -9,7 +9,7 @@ namespace ConfigControl
         private PictureBox pictureBox1;
         private Label label1;
 
-        public string Mess
+        public string Message
         {
             set { label1.Text = value; }
         }

@@ -9,11 +9,11 @@ namespace ConfigControl
             this.InitializeComponent();
         }
 
-        public LoadDataWait(string Mess)
+        public LoadDataWait(string message)
         {
             this.InitializeComponent();
             // label1 exists only after InitializeComponent, so the message is set after it.
-            label1.Text = Mess;
+            label1.Text = message;
         }
     }
 }
