@@ -127,7 +127,6 @@ namespace ConfigControl
             // The scale length is the first key rounded up to a multiple of 10: 20 stays 20, 23.5
             // gives 30, and 0 or an empty dictionary gives 10.
             int AllLenght = maxValue(list.FirstOrDefault().Key);
-            int count = WWidth / AllLenght;
             for (int i = 0; i <= AllLenght; i++)
             {
                 // Multiplying before dividing keeps integer rounding to one step: width 640,
@@ -209,14 +208,14 @@ namespace ConfigControl
         private Point[] GetPoint(double StartPostion, double Lenght, double AllLenght)
         {
             int X = (int)(WWidth * (StartPostion / AllLenght)) + WLeft;
-            int Y3 = (int)(WWidth * ((StartPostion + Lenght) / AllLenght)) + WLeft;
+            int X2 = (int)(WWidth * ((StartPostion + Lenght) / AllLenght)) + WLeft;
             int Y = WTop + WHeight / 2;
             int Y1 = WTop - 15;
             int Y4 = WTop;
             int Y2 = WTop + WHeight + 15;
             int Y5 = WTop + WHeight;
             Point point = new Point(X, Y);
-            Point point1 = new Point(Y3, Y);
+            Point point1 = new Point(X2, Y);
             Point point2 = new Point(X, Y1);
             Point point3 = new Point(X, Y4);
             Point point4 = new Point(X, Y5);

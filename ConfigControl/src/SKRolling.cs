@@ -119,11 +119,10 @@ namespace ConfigControl
             this.Unit = _Unit;
            this.NumberOnly = DateTime.Now.ToString("yyMMddHHmmssfff");
             ExcatLenght = _ExcatLenght;
-            String ptemp;
-            txtProductName.Text=ptemp= this.ProductsName = "";
-            txtProductNumber.Text=ptemp= this.ProductNumber ="";
-            txtOldLehght.Text=ptemp= this.OldLehght = "";
-            txtRemark.Text=ptemp=  this.Remark = "";
+            txtProductName.Text = this.ProductsName = "";
+            txtProductNumber.Text = this.ProductNumber = "";
+            txtOldLehght.Text = this.OldLehght = "";
+            txtRemark.Text = this.Remark = "";
 
            setKey(Key1, Key2);
         }
@@ -205,56 +204,51 @@ namespace ConfigControl
         }
         private void SaveOpert()
         {
-            bool flag = true;
+            bool valid = true;
             if (this.machinNumber != "")
             {
                 if (this.ExcatLenght != "")
                 {
-                    double num = 0.0;
-                    bool flag2 = !double.TryParse(this.ExcatLenght, out num);
-                    if (flag2)
+                    double length = 0.0;
+                    if (!double.TryParse(this.ExcatLenght, out length))
                     {
-                        flag = false;
+                        valid = false;
                         MessageBox.Show("米数获取异常");
                     }
-                    else
+                    else if (length <= 0.0)
                     {
-                        bool flag3 = num <= 0.0;
-                        if (flag3)
-                        {
-                            flag = false;
-                            MessageBox.Show("米数必须大于0");
-                        }
+                        valid = false;
+                        MessageBox.Show("米数必须大于0");
                     }
                 }
                 else
                 {
-                    flag = false;
+                    valid = false;
                     MessageBox.Show("米数不能为空");
                 }
                 if (string.IsNullOrEmpty(this.ProductsName))
                 {
-                    flag = false;
+                    valid = false;
                     MessageBox.Show("PO号不能为空");
                 }
                 if (this.ProductNumber == "")
                 {
-                    flag = false;
+                    valid = false;
                     MessageBox.Show("货号不能为空");
                 }
             }
             else
             {
                 MessageBox.Show("系统错误：机台号为空");
-                flag = false;
+                valid = false;
             }
-            if (flag)
+            if (valid)
             {
                 SaveEvent(true,autoPrint.Checked, this);
             }
         }
 
-        private void button1_Click(object sender, System.EventArgs e)
+        private void NextBT_Click(object sender, System.EventArgs e)
         {
             NumberOnly = DateTime.Now.ToString("yyMMddHHmmssfff");
             txtExcatLenght.Text = "0";
@@ -369,7 +363,7 @@ namespace ConfigControl
             this.NextBT.Text = "下一卷";
             this.NextBT.UseVisualStyleBackColor = true;
             this.NextBT.Visible = false;
-            this.NextBT.Click += new EventHandler(this.button1_Click);
+            this.NextBT.Click += new EventHandler(this.NextBT_Click);
             // 
             // txtProductNumber
             // 
