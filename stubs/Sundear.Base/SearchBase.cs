@@ -1,4 +1,4 @@
-// Stand-in for the private library Sundear.Base: the members that 004 calls.
+// Stand-in for the private library Sundear.Base: the members that RalleRo.ClassLibrary uses.
 using System;
 
 namespace Sundear.Base
