@@ -33,27 +33,27 @@ namespace RalleRo.ClassLibrary.ComUtils
         {
             add
             {
-                EventHandler handler2;
-                EventHandler threadWeightEventHandle = this.threadWeightEventHandle;
+                EventHandler previous;
+                EventHandler current = this.threadWeightEventHandle;
                 do
                 {
-                    handler2 = threadWeightEventHandle;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    threadWeightEventHandle = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.threadWeightEventHandle, handler3, handler2);
+                    previous = current;
+                    EventHandler combined = (EventHandler)Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.threadWeightEventHandle, combined, previous);
                 }
-                while (threadWeightEventHandle != handler2);
+                while (current != previous);
             }
             remove
             {
-                EventHandler handler2;
-                EventHandler threadWeightEventHandle = this.threadWeightEventHandle;
+                EventHandler previous;
+                EventHandler current = this.threadWeightEventHandle;
                 do
                 {
-                    handler2 = threadWeightEventHandle;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    threadWeightEventHandle = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.threadWeightEventHandle, handler3, handler2);
+                    previous = current;
+                    EventHandler remaining = (EventHandler)Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.threadWeightEventHandle, remaining, previous);
                 }
-                while (threadWeightEventHandle != handler2);
+                while (current != previous);
             }
         }
 
