@@ -46,7 +46,7 @@ namespace RalleRo.ClassLibrary.NetworkUtils
                 if (socket.Connected)
                 {
                     
-                    Thread thread = new Thread(setMeter);
+                    Thread thread = new Thread(ReceiveReadings);
                     thread.IsBackground = true;
                     thread.Start();
                 }
@@ -65,7 +65,7 @@ namespace RalleRo.ClassLibrary.NetworkUtils
         }
 
 
-        private void setMeter()
+        private void ReceiveReadings()
         {
             while (true)
             {
@@ -113,7 +113,7 @@ namespace RalleRo.ClassLibrary.NetworkUtils
                     StateObject obj = new StateObject();
                     //开始异步接受
                     obj.workSocket = socket;
-                    socket.BeginReceive(obj.buffer, 0, 1024, SocketFlags.None,
+                    socket.BeginReceive(obj.buffer, 0, StateObject.BufferSize, SocketFlags.None,
                                         new AsyncCallback(recvSocket), obj);
                 }
             }
@@ -151,7 +151,7 @@ namespace RalleRo.ClassLibrary.NetworkUtils
                             }
                         }
                     }
-                    client.BeginReceive(obj.buffer, 0, 1024, SocketFlags.None,
+                    client.BeginReceive(obj.buffer, 0, StateObject.BufferSize, SocketFlags.None,
                                         new AsyncCallback(recvSocket), obj);
                 }
                 else
