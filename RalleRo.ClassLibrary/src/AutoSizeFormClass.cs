@@ -100,10 +100,10 @@ namespace RalleRo
 				int top = oldCtrl[ctrlNo].Top;
 				int width = oldCtrl[ctrlNo].Width;
 				int height = oldCtrl[ctrlNo].Height;
-				control.Left = (int)((float)left * scaleX);
-				control.Top = (int)((float)top * scaleY);
-				control.Width = (int)((float)width * scaleX);
-				control.Height = (int)((float)height * scaleY);
+				control.Left = (int)(left * scaleX);
+				control.Top = (int)(top * scaleY);
+				control.Width = (int)(width * scaleX);
+				control.Height = (int)(height * scaleY);
 				ctrlNo++;
 				if (control.Controls.Count > 0)
 				{

@@ -21,8 +21,8 @@ internal sealed class FormResizer
 	public FormResizer(Form owner)
 	{
 		form = owner;
-		originalWidth = (float)form.Width;
-		originalHeight = (float)form.Height;
+		originalWidth = form.Width;
+		originalHeight = form.Height;
 	}
 
 	public void SaveControlSizes(Control container)
@@ -42,8 +42,8 @@ internal sealed class FormResizer
 	public void ScaleControls(Control container)
 	{
 		// Every nested level is scaled by the form's resize, as its saved sizes are the unscaled ones.
-		scaleX = (float)form.Width / originalWidth;
-		scaleY = (float)form.Height / originalHeight;
+		scaleX = form.Width / originalWidth;
+		scaleY = form.Height / originalHeight;
 		foreach (Control control in container.Controls)
 		{
 			string[] parts = control.Tag.ToString().Split(':');

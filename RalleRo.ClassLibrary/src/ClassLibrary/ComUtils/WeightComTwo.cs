@@ -181,7 +181,7 @@ namespace RalleRo.ClassLibrary.ComUtils
                         string getdata = "";
                         foreach (byte b in buf)
                         {
-                            string value = string.Format("{0:X2}", (int)b);
+                            string value = string.Format("{0:X2}", b);
                             strBytes += value;
                         }
                         getdata = "";

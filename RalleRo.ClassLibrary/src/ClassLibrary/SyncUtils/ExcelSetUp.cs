@@ -26,10 +26,10 @@ namespace RalleRo.ClassLibrary.SyncUtils
         /// </summary>
         public static XF GetXf(XF xf)
         {
-            xf.RightLineStyle = (ushort) 1;
-            xf.LeftLineStyle = (ushort)1;
-            xf.BottomLineStyle = (ushort)1;
-            xf.TopLineStyle = (ushort)1;
+            xf.RightLineStyle = 1;
+            xf.LeftLineStyle = 1;
+            xf.BottomLineStyle = 1;
+            xf.TopLineStyle = 1;
             xf.TextWrapRight = true;
             return xf;
         }
