@@ -66,11 +66,11 @@ namespace RalleRo.ClassLibrary
         #region 特殊使用实体
 
         /// <summary>
-        /// <para>名称：QCCodeSrc</para>
+        /// <para>名称：QRCodeSrc</para>
         /// <para>作用：用于打印的二维码图片的路径</para>
         /// <para>描述：动态生成，动态生成的图片会保存浏览文件夹下的RQCode文件夹中</para>
         /// </summary>
-        public string QCCodeSrc { get; set; }
+        public string QRCodeSrc { get; set; }
 
         /// <summary>
         /// <para>名称：BarCodeSrc</para>
@@ -419,7 +419,7 @@ namespace RalleRo.ClassLibrary
                     if (!hasPicture)
                     {
                         FileStream pic = null;
-                        pic = new FileStream(this.QCCodeSrc, FileMode.Open, FileAccess.Read);
+                        pic = new FileStream(this.QRCodeSrc, FileMode.Open, FileAccess.Read);
                         string qrcodesize = Config.CommonConfig.QRCodeSize;
                         // QRCodeSize is read as "width,height"; the values go straight to
                         // AddPicture as its size arguments.
@@ -429,7 +429,7 @@ namespace RalleRo.ClassLibrary
                         pic.Close();
                         // The QR code image is used once; a second QRCODE paragraph would fail to
                         // open the deleted file.
-                        File.Delete(this.QCCodeSrc);
+                        File.Delete(this.QRCodeSrc);
                         hasPicture = true;
                     }
                 }

@@ -86,16 +86,16 @@ namespace RalleRo.ClassLibrary
                 //抽样位置                
                 rollYardList.Add(0);
 
-                // Reset here because GenerialQRCode below overwrites code; a QR failure leaves -1,
+                // Reset here because GenerateQRCode below overwrites code; a QR failure leaves -1,
                 // which routes to the failure branch near the end.
                 code = 0;
 
                 var msg = string.Empty;
 
                 //获取打印二维码
-                var QCCodeSrc = GenerialQRCode(info, out code, out msg);
+                var QRCodeSrc = GenerateQRCode(info, out code, out msg);
                 //获取打印条码
-                var BarCodeSrc = GenerialCode(info.RollingDefectNO);
+                var BarCodeSrc = GenerateBarCode(info.RollingDefectNO);
 
                 //获取打印对象对象---------------------------------------and生成原料条形码对象
 
@@ -302,7 +302,7 @@ namespace RalleRo.ClassLibrary
                     var toImages = new PrintDataToImage<SampleInfo, string[]>();
                     toImages.RollingDefectNo = info.RollingDefectNO;
                     toImages.PrintData = printInfo;
-                    toImages.QCCodeSrc = QCCodeSrc;
+                    toImages.QRCodeSrc = QRCodeSrc;
                     toImages.BarCodeSrc = BarCodeSrc;
                     toImages.PrintID = "?";
                     // The order's own template wins; the template passed in is used only when the
@@ -390,7 +390,7 @@ namespace RalleRo.ClassLibrary
         /// <param name="code"></param>
         /// <param name="msg"></param>
         /// <returns></returns>
-        public static string GenerialQRCode(OrderProductRollingInfo info, out int code, out string msg)
+        public static string GenerateQRCode(OrderProductRollingInfo info, out int code, out string msg)
         {
             // Substring(2) drops the first two characters of the defect number and throws when it
             // is shorter than 2.
@@ -441,7 +441,7 @@ namespace RalleRo.ClassLibrary
         /// </summary>
         /// <param name="defectRollarg"></param>
         /// <returns></returns>
-        private static string GenerialCode(string defectRollarg)
+        private static string GenerateBarCode(string defectRollarg)
         {
             var dir = Application.StartupPath + @"\" + GlobalVars.AppFolder + @"\";
             var img = string.Empty;
