@@ -111,8 +111,7 @@ namespace RalleRo.ClassLibrary
                 double width;
                 // A width that does not parse is logged and leaves width at 0, which prints an
                 // empty width instead of failing the label.
-                bool b = double.TryParse(info.Width, out width);
-                if (!b)
+                if (!double.TryParse(info.Width, out width))
                 {
                     LogTool.WriteSysLog("门幅_" + info.Width.ToString());
                 }
@@ -547,8 +546,6 @@ namespace RalleRo.ClassLibrary
                 try
                 {
                     PrinterName = RalleRo.Config.CommonConfig.LabelPrinter;
-                    int PrinterQsFromPage = Convert.ToInt32(1);
-                    int PrinterQsToPage = Convert.ToInt32(1);
 
                     pd.PrinterSettings.PrinterName = PrinterName;
                     // Copies is a short, so the configured count must fit in 16 bits.
