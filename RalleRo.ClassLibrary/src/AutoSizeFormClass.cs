@@ -113,8 +113,7 @@ namespace RalleRo
 				{
 					DataGridView dataGridView = container as DataGridView;
 					Cursor.Current = Cursors.WaitCursor;
-					int num = 0;
-					if (num < container.Size.Width)
+					if (container.Size.Width > 0)
 					{
 						dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 					}
