@@ -221,17 +221,17 @@ namespace RalleRo.ClassLibrary.ComUtils
             // Each token becomes one byte, so "01 03 0A" gives {0x01, 0x03, 0x0A}. Tokens must be
             // separated by exactly one space, and an empty or non-hex token throws, which includes
             // an empty command.
-            string[] cb = command.Split(' ');
-            byte[] ca = new byte[cb.Length];
-            int cc = 0;
-            foreach (string cd in cb)
+            string[] hexBytes = command.Split(' ');
+            byte[] bytes = new byte[hexBytes.Length];
+            int index = 0;
+            foreach (string hexByte in hexBytes)
             {
-                ca[cc] += Convert.ToByte(cd, 16);
-                cc++;
+                bytes[index] += Convert.ToByte(hexByte, 16);
+                index++;
             }
             // The reply is read right after the write with no wait, so only bytes already buffered
             // are seen. These may answer an earlier poll.
-            serialPort.Write(ca, 0, ca.Length);
+            serialPort.Write(bytes, 0, bytes.Length);
             do_com_receive();
         }
         /// <summary>
@@ -485,9 +485,9 @@ namespace RalleRo.ClassLibrary.ComUtils
         private void SendCommand()
         {
             // Every poll sends this one byte, and the command field plays no part in what is sent.
-            byte[] ca = new byte[] { (byte)0x20};
-            serialPort.Write(ca, 0, ca.Length);
-            System.Console.WriteLine("Start{0}:", ca[0].ToString());
+            byte[] bytes = new byte[] { (byte)0x20};
+            serialPort.Write(bytes, 0, bytes.Length);
+            System.Console.WriteLine("Start{0}:", bytes[0].ToString());
             do_com_receive();
         }
         /// <summary>
@@ -776,15 +776,15 @@ namespace RalleRo.ClassLibrary.ComUtils
             // Same hex parsing as Rs485Com, so "01 03" gives {0x01, 0x03}. Tokens need exactly one
             // space between them, and an empty command throws.
             string[] commandParts = command.Split(' ');
-            int cc = 0;
-            byte[] ca = new byte[commandParts.Length];
-            foreach (string cd in commandParts)
+            int index = 0;
+            byte[] bytes = new byte[commandParts.Length];
+            foreach (string hexByte in commandParts)
             {
-                ca[cc] += Convert.ToByte(cd, 16);
-                cc++;
+                bytes[index] += Convert.ToByte(hexByte, 16);
+                index++;
             }
             
-            serialPort.Write(ca, 0, ca.Length);
+            serialPort.Write(bytes, 0, bytes.Length);
             do_com_receive();
         }
 
