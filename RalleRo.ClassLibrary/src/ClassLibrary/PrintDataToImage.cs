@@ -117,9 +117,9 @@ namespace RalleRo.ClassLibrary
                 {
                     using (Stream file = new MemoryStream(File.ReadAllBytes(path)))
                     {
-                        XWPFDocument able = new XWPFDocument(file);
+                        XWPFDocument document = new XWPFDocument(file);
 
-                        foreach (XWPFParagraph xwpfparagraph in able.Paragraphs)
+                        foreach (XWPFParagraph xwpfparagraph in document.Paragraphs)
                         {
                             //倘若模版中有段落，则无需进行操作
                         }
@@ -129,7 +129,7 @@ namespace RalleRo.ClassLibrary
                         // row i - 1, and rows beyond the data are blanked.
                         int minRowIndex = parameArrayList.Count;
 
-                        foreach (XWPFTable xwpfTable in able.Tables)
+                        foreach (XWPFTable xwpfTable in document.Tables)
                         {
                             // Row 0 is skipped so the header row of every table keeps its template
                             // text.
@@ -176,7 +176,7 @@ namespace RalleRo.ClassLibrary
                         saveFilePath = BasePath + @"\" + RollingDefectNo + @".docx";
                         using (var fs = new FileStream(saveFilePath, FileMode.Create))
                         {
-                            able.Write(fs);
+                            document.Write(fs);
                         }
                     }
                 }
@@ -224,9 +224,9 @@ namespace RalleRo.ClassLibrary
                 {
                     using (FileStream file = File.OpenRead(path))
                     {
-                        XWPFDocument able = new XWPFDocument(file);
+                        XWPFDocument document = new XWPFDocument(file);
 
-                        foreach (XWPFParagraph xwpfparagraph in able.Paragraphs)
+                        foreach (XWPFParagraph xwpfparagraph in document.Paragraphs)
                         {
                             //替换普通段落中的变量
                             ReplacePara(xwpfparagraph, string.Empty);
@@ -236,7 +236,7 @@ namespace RalleRo.ClassLibrary
                         // indexed by the table cells below.
                         var parameArrayList = GetPrintData();
 
-                        foreach (XWPFTable xwpfTable in able.Tables)
+                        foreach (XWPFTable xwpfTable in document.Tables)
                         {
                             foreach (XWPFTableRow xwpfTableRow in xwpfTable.Rows)
                             {
@@ -305,7 +305,7 @@ namespace RalleRo.ClassLibrary
                         saveFilePath = BasePath + @"\" + RollingDefectNo + @".docx";
                         using (var fs = new FileStream(saveFilePath, FileMode.Create))
                         {
-                            able.Write(fs);
+                            document.Write(fs);
                         }
                     }
                 }
