@@ -66,11 +66,11 @@ namespace RalleRo.ClassLibrary
         #region 特殊使用实体
 
         /// <summary>
-        /// <para>名称：QCCodeSrc</para>
+        /// <para>名称：QRCodeSrc</para>
         /// <para>作用：用于打印的二维码图片的路径</para>
         /// <para>描述：动态生成，动态生成的图片会保存浏览文件夹下的RQCode文件夹中</para>
         /// </summary>
-        public string QCCodeSrc { get; set; }
+        public string QRCodeSrc { get; set; }
 
         /// <summary>
         /// <para>名称：BarCodeSrc</para>
@@ -117,9 +117,9 @@ namespace RalleRo.ClassLibrary
                 {
                     using (Stream file = new MemoryStream(File.ReadAllBytes(path)))
                     {
-                        XWPFDocument able = new XWPFDocument(file);
+                        XWPFDocument document = new XWPFDocument(file);
 
-                        foreach (XWPFParagraph xwpfparagraph in able.Paragraphs)
+                        foreach (XWPFParagraph xwpfparagraph in document.Paragraphs)
                         {
                             //倘若模版中有段落，则无需进行操作
                         }
@@ -129,7 +129,7 @@ namespace RalleRo.ClassLibrary
                         // row i - 1, and rows beyond the data are blanked.
                         int minRowIndex = parameArrayList.Count;
 
-                        foreach (XWPFTable xwpfTable in able.Tables)
+                        foreach (XWPFTable xwpfTable in document.Tables)
                         {
                             // Row 0 is skipped so the header row of every table keeps its template
                             // text.
@@ -176,7 +176,7 @@ namespace RalleRo.ClassLibrary
                         saveFilePath = BasePath + @"\" + RollingDefectNo + @".docx";
                         using (var fs = new FileStream(saveFilePath, FileMode.Create))
                         {
-                            able.Write(fs);
+                            document.Write(fs);
                         }
                     }
                 }
@@ -224,9 +224,9 @@ namespace RalleRo.ClassLibrary
                 {
                     using (FileStream file = File.OpenRead(path))
                     {
-                        XWPFDocument able = new XWPFDocument(file);
+                        XWPFDocument document = new XWPFDocument(file);
 
-                        foreach (XWPFParagraph xwpfparagraph in able.Paragraphs)
+                        foreach (XWPFParagraph xwpfparagraph in document.Paragraphs)
                         {
                             //替换普通段落中的变量
                             ReplacePara(xwpfparagraph, string.Empty);
@@ -236,7 +236,7 @@ namespace RalleRo.ClassLibrary
                         // indexed by the table cells below.
                         var parameArrayList = GetPrintData();
 
-                        foreach (XWPFTable xwpfTable in able.Tables)
+                        foreach (XWPFTable xwpfTable in document.Tables)
                         {
                             foreach (XWPFTableRow xwpfTableRow in xwpfTable.Rows)
                             {
@@ -305,7 +305,7 @@ namespace RalleRo.ClassLibrary
                         saveFilePath = BasePath + @"\" + RollingDefectNo + @".docx";
                         using (var fs = new FileStream(saveFilePath, FileMode.Create))
                         {
-                            able.Write(fs);
+                            document.Write(fs);
                         }
                     }
                 }
@@ -419,7 +419,7 @@ namespace RalleRo.ClassLibrary
                     if (!hasPicture)
                     {
                         FileStream pic = null;
-                        pic = new FileStream(this.QCCodeSrc, FileMode.Open, FileAccess.Read);
+                        pic = new FileStream(this.QRCodeSrc, FileMode.Open, FileAccess.Read);
                         string qrcodesize = Config.CommonConfig.QRCodeSize;
                         // QRCodeSize is read as "width,height"; the values go straight to
                         // AddPicture as its size arguments.
@@ -429,7 +429,7 @@ namespace RalleRo.ClassLibrary
                         pic.Close();
                         // The QR code image is used once; a second QRCODE paragraph would fail to
                         // open the deleted file.
-                        File.Delete(this.QCCodeSrc);
+                        File.Delete(this.QRCodeSrc);
                         hasPicture = true;
                     }
                 }
